@@ -1,0 +1,518 @@
+using System;
+using Boo.Lang;
+using Boo.Lang.Runtime;
+using UnityEngine;
+using UnityScript.Lang;
+
+[Serializable]
+public class StatLoader : global::UnityEngine.MonoBehaviour
+{
+    public StatLoader()
+    {
+    }
+
+    /// <summary>
+    /// Runs as a coroutine because Unity accepts an IEnumerator from Start. It fills the four
+    /// TextMesh labels of each of the 24 track/class panels from the RaceStats record fields.
+    /// Labels are written only when GV.Lang is 1 or 2. For any other value, every label keeps the
+    /// text it has in the scene.
+    /// </summary>
+    public virtual global::System.Collections.IEnumerator Start()
+    {
+        // Six yields of null delay the rest of the method by six frames. The RaceStats lookup and
+        // every read of its fields therefore happen after other objects have had those frames to
+        // run their own Start and Update. If these yields are removed, the lookup runs on the
+        // first frame.
+        yield return (object)null;
+        yield return (object)null;
+        yield return (object)null;
+        yield return (object)null;
+        yield return (object)null;
+        yield return (object)null;
+        // When no object named RaceStats exists, the coroutine ends here and nothing below runs,
+        // so all panels keep their scene text. GameObject.Find is called again on the next line,
+        // so the object must still exist at that point.
+        if (!UnityEngine.GameObject.Find((string)"RaceStats")) yield break;
+        // The component is fetched by its string name and cast, so the object must carry a
+        // component named exactly RaceStats. Renaming that class breaks this lookup at run time,
+        // not at compile time.
+        global::RaceStats RS = (global::RaceStats)UnityEngine.GameObject.Find((string)"RaceStats").GetComponent((string)"RaceStats");
+        // Unlike RaceStats, GlobalGameVariables is not checked before use. It must be present in
+        // the scene with a GlobalVariables component, or this line throws and the coroutine stops
+        // before any label is set.
+        global::GlobalVariables GV = (global::GlobalVariables)UnityEngine.GameObject.Find((string)"GlobalGameVariables").GetComponent((string)"GlobalVariables");
+        // Each panel is found by the name of a scene object, and then its child transforms named
+        // Best, Place, Clean and Speed are looked up. Every one of these objects and children must
+        // exist and carry a TextMesh. A single missing name throws here and leaves all panels
+        // unfilled, because every lookup runs before any text is written.
+        global::UnityEngine.TextMesh CQ_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_Q").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CQ_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_Q").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CQ_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_Q").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CQ_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_Q").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        // Panel object names follow a track prefix plus a class suffix of _Q, _S or _F. The local
+        // variable names follow the same prefix letters that the RaceStats fields use, so CS_Best
+        // here pairs with RS.CS_Best below.
+        global::UnityEngine.TextMesh CS_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_S").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CS_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_S").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CS_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_S").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CS_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_S").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CF_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_F").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CF_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_F").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CF_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_F").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CF_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_F").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh SQ_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_Q").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh SQ_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_Q").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh SQ_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_Q").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh SQ_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_Q").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh SS_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_S").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh SS_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_S").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh SS_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_S").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh SS_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_S").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh SF_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_F").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh SF_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_F").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh SF_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_F").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh SF_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_F").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh WQ_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_Q").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh WQ_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_Q").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh WQ_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_Q").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh WQ_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_Q").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh WS_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_S").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh WS_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_S").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh WS_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_S").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh WS_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_S").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh WF_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_F").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh WF_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_F").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh WF_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_F").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh WF_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_F").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh IQ_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_Q").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh IQ_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_Q").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh IQ_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_Q").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh IQ_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_Q").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh IS_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_S").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh IS_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_S").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh IS_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_S").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh IS_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_S").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh IF_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_F").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh IF_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_F").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh IF_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_F").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh IF_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_F").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh JQ_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_Q").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh JQ_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_Q").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh JQ_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_Q").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh JQ_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_Q").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh JS_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_S").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh JS_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_S").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh JS_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_S").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh JS_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_S").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh JF_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_F").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh JF_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_F").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh JF_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_F").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh JF_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_F").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        // This prefix is Co, not C, so that it does not collide with the City_ locals and
+        // RaceStats fields that already use C.
+        global::UnityEngine.TextMesh CoQ_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_Q").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CoQ_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_Q").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CoQ_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_Q").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CoQ_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_Q").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CoS_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_S").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CoS_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_S").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CoS_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_S").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CoS_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_S").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CoF_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_F").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CoF_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_F").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CoF_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_F").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        global::UnityEngine.TextMesh CoF_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_F").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        // Lang 1 writes English labels with the record values exactly as RaceStats holds them,
+        // including any "Not Performed", "Yes" or "N/A" text.
+        if (GV.Lang == 1)
+        {
+            // RuntimeServices.op_Addition joins the label with the field through Boo's dynamic
+            // addition and returns an object, which is then cast to string. This works whatever
+            // the field's own type is, for example for the _Top speed values.
+            CQ_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.CQ_Best);
+            CQ_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.CQ_Place);
+            CQ_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.CQ_Clean);
+            CQ_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.CQ_Top);
+            CS_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.CS_Best);
+            CS_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.CS_Place);
+            CS_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.CS_Clean);
+            CS_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.CS_Top);
+            CF_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.CF_Best);
+            CF_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.CF_Place);
+            CF_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.CF_Clean);
+            CF_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.CF_Top);
+            SQ_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.SQ_Best);
+            SQ_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.SQ_Place);
+            SQ_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.SQ_Clean);
+            SQ_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.SQ_Top);
+            SS_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.SS_Best);
+            SS_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.SS_Place);
+            SS_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.SS_Clean);
+            SS_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.SS_Top);
+            SF_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.SF_Best);
+            SF_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.SF_Place);
+            SF_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.SF_Clean);
+            SF_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.SF_Top);
+            WQ_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.WQ_Best);
+            WQ_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.WQ_Place);
+            WQ_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.WQ_Clean);
+            WQ_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.WQ_Top);
+            WS_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.WS_Best);
+            WS_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.WS_Place);
+            WS_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.WS_Clean);
+            WS_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.WS_Top);
+            WF_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.WF_Best);
+            WF_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.WF_Place);
+            WF_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.WF_Clean);
+            WF_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.WF_Top);
+            IQ_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.IQ_Best);
+            IQ_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.IQ_Place);
+            IQ_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.IQ_Clean);
+            IQ_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.IQ_Top);
+            IS_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.IS_Best);
+            IS_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.IS_Place);
+            IS_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.IS_Clean);
+            IS_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.IS_Top);
+            IF_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.IF_Best);
+            IF_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.IF_Place);
+            IF_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.IF_Clean);
+            IF_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.IF_Top);
+            JQ_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.JQ_Best);
+            JQ_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.JQ_Place);
+            JQ_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.JQ_Clean);
+            JQ_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.JQ_Top);
+            JS_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.JS_Best);
+            JS_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.JS_Place);
+            JS_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.JS_Clean);
+            JS_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.JS_Top);
+            JF_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.JF_Best);
+            JF_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.JF_Place);
+            JF_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.JF_Clean);
+            JF_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.JF_Top);
+            CoQ_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.CoQ_Best);
+            CoQ_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.CoQ_Place);
+            CoQ_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.CoQ_Clean);
+            CoQ_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.CoQ_Top);
+            CoS_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.CoS_Best);
+            CoS_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.CoS_Place);
+            CoS_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.CoS_Clean);
+            CoS_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.CoS_Top);
+            CoF_Best.text = (string)RuntimeServices.op_Addition("Best Lap: ", RS.CoF_Best);
+            CoF_Place.text = (string)RuntimeServices.op_Addition("Best Place: ", RS.CoF_Place);
+            CoF_Clean.text = (string)RuntimeServices.op_Addition("Clean Race: ", RS.CoF_Clean);
+            CoF_Speed.text = (string)RuntimeServices.op_Addition("Top Speed: ", RS.CoF_Top);
+        }
+        // The Korean branch first rewrites the RaceStats fields in place and only then builds the
+        // labels from them. The rewritten values stay on the RaceStats component afterwards. Any
+        // later code that reads these fields, or compares them with "Yes", "Not Performed" or
+        // "N/A", will see the Korean text or "?" instead.
+        if (GV.Lang == 2)
+        {
+            // The comparisons are exact, case-sensitive string equality. A Clean value other than
+            // "Not Performed" or "Yes" is shown unchanged, and so is a null value. A value that
+            // has already been rewritten matches neither test, so running this block again on the
+            // same RaceStats leaves it as it is.
+            if (RS.CQ_Clean == "Not Performed")
+            {
+                RS.CQ_Clean = "수행되지";
+            }
+            // This test runs after the "Not Performed" rewrite. That order is harmless, because
+            // the replacement text can never equal "Yes", so at most one of the two rewrites
+            // applies to a field.
+            if (RS.CQ_Clean == "Yes")
+            {
+                RS.CQ_Clean = "그렇습니다";
+            }
+            if (RS.CS_Clean == "Not Performed")
+            {
+                RS.CS_Clean = "수행되지";
+            }
+            if (RS.CS_Clean == "Yes")
+            {
+                RS.CS_Clean = "그렇습니다";
+            }
+            if (RS.CF_Clean == "Not Performed")
+            {
+                RS.CF_Clean = "수행되지";
+            }
+            if (RS.CF_Clean == "Yes")
+            {
+                RS.CF_Clean = "그렇습니다";
+            }
+            if (RS.SQ_Clean == "Not Performed")
+            {
+                RS.SQ_Clean = "수행되지";
+            }
+            if (RS.SQ_Clean == "Yes")
+            {
+                RS.SQ_Clean = "그렇습니다";
+            }
+            if (RS.SS_Clean == "Not Performed")
+            {
+                RS.SS_Clean = "수행되지";
+            }
+            if (RS.SS_Clean == "Yes")
+            {
+                RS.SS_Clean = "그렇습니다";
+            }
+            if (RS.SF_Clean == "Not Performed")
+            {
+                RS.SF_Clean = "수행되지";
+            }
+            if (RS.SF_Clean == "Yes")
+            {
+                RS.SF_Clean = "그렇습니다";
+            }
+            if (RS.WQ_Clean == "Not Performed")
+            {
+                RS.WQ_Clean = "수행되지";
+            }
+            if (RS.WQ_Clean == "Yes")
+            {
+                RS.WQ_Clean = "그렇습니다";
+            }
+            if (RS.WS_Clean == "Not Performed")
+            {
+                RS.WS_Clean = "수행되지";
+            }
+            if (RS.WS_Clean == "Yes")
+            {
+                RS.WS_Clean = "그렇습니다";
+            }
+            if (RS.WF_Clean == "Not Performed")
+            {
+                RS.WF_Clean = "수행되지";
+            }
+            if (RS.WF_Clean == "Yes")
+            {
+                RS.WF_Clean = "그렇습니다";
+            }
+            if (RS.IQ_Clean == "Not Performed")
+            {
+                RS.IQ_Clean = "수행되지";
+            }
+            if (RS.IQ_Clean == "Yes")
+            {
+                RS.IQ_Clean = "그렇습니다";
+            }
+            if (RS.IS_Clean == "Not Performed")
+            {
+                RS.IS_Clean = "수행되지";
+            }
+            if (RS.IS_Clean == "Yes")
+            {
+                RS.IS_Clean = "그렇습니다";
+            }
+            if (RS.IF_Clean == "Not Performed")
+            {
+                RS.IF_Clean = "수행되지";
+            }
+            if (RS.IF_Clean == "Yes")
+            {
+                RS.IF_Clean = "그렇습니다";
+            }
+            if (RS.JQ_Clean == "Not Performed")
+            {
+                RS.JQ_Clean = "수행되지";
+            }
+            if (RS.JQ_Clean == "Yes")
+            {
+                RS.JQ_Clean = "그렇습니다";
+            }
+            if (RS.JS_Clean == "Not Performed")
+            {
+                RS.JS_Clean = "수행되지";
+            }
+            if (RS.JS_Clean == "Yes")
+            {
+                RS.JS_Clean = "그렇습니다";
+            }
+            if (RS.JF_Clean == "Not Performed")
+            {
+                RS.JF_Clean = "수행되지";
+            }
+            if (RS.JF_Clean == "Yes")
+            {
+                RS.JF_Clean = "그렇습니다";
+            }
+            if (RS.CoQ_Clean == "Not Performed")
+            {
+                RS.CoQ_Clean = "수행되지";
+            }
+            if (RS.CoQ_Clean == "Yes")
+            {
+                RS.CoQ_Clean = "그렇습니다";
+            }
+            if (RS.CoS_Clean == "Not Performed")
+            {
+                RS.CoS_Clean = "수행되지";
+            }
+            if (RS.CoS_Clean == "Yes")
+            {
+                RS.CoS_Clean = "그렇습니다";
+            }
+            if (RS.CoF_Clean == "Not Performed")
+            {
+                RS.CoF_Clean = "수행되지";
+            }
+            if (RS.CoF_Clean == "Yes")
+            {
+                RS.CoF_Clean = "그렇습니다";
+            }
+            // Only the exact value "N/A" in a Place field becomes "?". Any actual place value
+            // passes through untouched. The English branch never does this and shows "N/A" as
+            // stored.
+            if (RS.CQ_Place == "N/A")
+            {
+                RS.CQ_Place = "?";
+            }
+            if (RS.CS_Place == "N/A")
+            {
+                RS.CS_Place = "?";
+            }
+            if (RS.CF_Place == "N/A")
+            {
+                RS.CF_Place = "?";
+            }
+            if (RS.SQ_Place == "N/A")
+            {
+                RS.SQ_Place = "?";
+            }
+            if (RS.SS_Place == "N/A")
+            {
+                RS.SS_Place = "?";
+            }
+            if (RS.SF_Place == "N/A")
+            {
+                RS.SF_Place = "?";
+            }
+            if (RS.WQ_Place == "N/A")
+            {
+                RS.WQ_Place = "?";
+            }
+            if (RS.WS_Place == "N/A")
+            {
+                RS.WS_Place = "?";
+            }
+            if (RS.WF_Place == "N/A")
+            {
+                RS.WF_Place = "?";
+            }
+            if (RS.IQ_Place == "N/A")
+            {
+                RS.IQ_Place = "?";
+            }
+            if (RS.IS_Place == "N/A")
+            {
+                RS.IS_Place = "?";
+            }
+            if (RS.IF_Place == "N/A")
+            {
+                RS.IF_Place = "?";
+            }
+            if (RS.JQ_Place == "N/A")
+            {
+                RS.JQ_Place = "?";
+            }
+            if (RS.JS_Place == "N/A")
+            {
+                RS.JS_Place = "?";
+            }
+            if (RS.JF_Place == "N/A")
+            {
+                RS.JF_Place = "?";
+            }
+            if (RS.CoQ_Place == "N/A")
+            {
+                RS.CoQ_Place = "?";
+            }
+            if (RS.CoS_Place == "N/A")
+            {
+                RS.CoS_Place = "?";
+            }
+            if (RS.CoF_Place == "N/A")
+            {
+                RS.CoF_Place = "?";
+            }
+            // These assignments must stay after all the rewrites above. If they are moved earlier,
+            // the labels show the untranslated "Not Performed", "Yes" and "N/A" values. The Best
+            // and Top fields are not rewritten in either language, so they appear as stored.
+            CQ_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.CQ_Best);
+            CQ_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.CQ_Place);
+            CQ_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.CQ_Clean);
+            CQ_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.CQ_Top);
+            CS_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.CS_Best);
+            CS_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.CS_Place);
+            CS_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.CS_Clean);
+            CS_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.CS_Top);
+            CF_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.CF_Best);
+            CF_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.CF_Place);
+            CF_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.CF_Clean);
+            CF_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.CF_Top);
+            SQ_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.SQ_Best);
+            SQ_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.SQ_Place);
+            SQ_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.SQ_Clean);
+            SQ_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.SQ_Top);
+            SS_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.SS_Best);
+            SS_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.SS_Place);
+            SS_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.SS_Clean);
+            SS_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.SS_Top);
+            SF_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.SF_Best);
+            SF_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.SF_Place);
+            SF_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.SF_Clean);
+            SF_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.SF_Top);
+            WQ_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.WQ_Best);
+            WQ_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.WQ_Place);
+            WQ_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.WQ_Clean);
+            WQ_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.WQ_Top);
+            WS_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.WS_Best);
+            WS_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.WS_Place);
+            WS_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.WS_Clean);
+            WS_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.WS_Top);
+            WF_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.WF_Best);
+            WF_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.WF_Place);
+            WF_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.WF_Clean);
+            WF_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.WF_Top);
+            IQ_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.IQ_Best);
+            IQ_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.IQ_Place);
+            IQ_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.IQ_Clean);
+            IQ_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.IQ_Top);
+            IS_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.IS_Best);
+            IS_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.IS_Place);
+            IS_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.IS_Clean);
+            IS_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.IS_Top);
+            IF_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.IF_Best);
+            IF_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.IF_Place);
+            IF_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.IF_Clean);
+            IF_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.IF_Top);
+            JQ_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.JQ_Best);
+            JQ_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.JQ_Place);
+            JQ_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.JQ_Clean);
+            JQ_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.JQ_Top);
+            JS_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.JS_Best);
+            JS_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.JS_Place);
+            JS_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.JS_Clean);
+            JS_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.JS_Top);
+            JF_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.JF_Best);
+            JF_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.JF_Place);
+            JF_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.JF_Clean);
+            JF_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.JF_Top);
+            CoQ_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.CoQ_Best);
+            CoQ_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.CoQ_Place);
+            CoQ_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.CoQ_Clean);
+            CoQ_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.CoQ_Top);
+            CoS_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.CoS_Best);
+            CoS_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.CoS_Place);
+            CoS_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.CoS_Clean);
+            CoS_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.CoS_Top);
+            CoF_Best.text = (string)RuntimeServices.op_Addition("최고 lap: ", RS.CoF_Best);
+            CoF_Place.text = (string)RuntimeServices.op_Addition("최고의 장소: ", RS.CoF_Place);
+            CoF_Clean.text = (string)RuntimeServices.op_Addition("완벽한 인종: ", RS.CoF_Clean);
+            CoF_Speed.text = (string)RuntimeServices.op_Addition("최고 속도: ", RS.CoF_Top);
+        }
+    }
+
+    public virtual void Main()
+    {
+    }
+}
