@@ -26,9 +26,9 @@ public abstract class GameTest
 	}
 
 	// Loads the main menu level, as the splash does, and lets its scripts start.
-	protected static void OpenMenu (int frames = 10)
+	protected static void OpenMenu (int frames = 10, System.Action level = null)
 	{
-		Host.RegisterLevel ("MainMenuLevel", Program.MainMenuLevel);
+		Host.RegisterLevel ("MainMenuLevel", level ?? Program.MainMenuLevel);
 		Application.LoadLevel ("MainMenuLevel");
 		Host.Run (frames);
 	}
