@@ -1,3 +1,6 @@
+using System;
+using System.Diagnostics;
+using System.IO;
 using UnityEngine;
 using Xunit;
 
@@ -87,5 +90,45 @@ public class MenuTests : GameTest
 		Assert.Equal (100, GV.Volume);
 		Assert.Equal ("N/A", Records.CQ_Best);
 		Assert.Equal (0, PlayerPrefs.GetInt ("PlayedTimes"));
+	}
+
+	[Fact]
+	public void ExitApplicationGoesThroughAppEndScene ()
+	{
+		OpenMenu ();
+		Add<ExitApplication> (new GameObject ("Quit"));
+		Host.Run ();
+		Assert.Equal ("AppEndScene", Application.loadedLevelName);
+	}
+
+	[Fact]
+	public void ExampleQuitsThroughExitAndEndsItsProcess ()
+	{
+		ProcessStartInfo start = new ProcessStartInfo (System.Environment.GetEnvironmentVariable ("DOTNET_HOST_PATH") ?? "dotnet", Path.Combine (AppContext.BaseDirectory, "Example.dll"));
+		start.RedirectStandardOutput = true;
+		using (Process example = Process.Start (start))
+		{
+			string output = example.StandardOutput.ReadToEnd ();
+			Assert.True (example.WaitForExit (30000));
+			Assert.Contains ("Do you want to exit game?", output);
+			Assert.EndsWith ("App Ended", output.Trim ());
+			Assert.DoesNotContain ("did not end", output);
+			Assert.NotEqual (0, example.ExitCode);
+		}
+	}
+
+	[Fact]
+	public void CheckInButtonCallsTheCheckInService ()
+	{
+		int before = HeyzapLib.checkins;
+		new GameObject ("HeyZap").AddComponent (typeof (HeyZapMenu));
+		Host.Run ();
+		Drawn button = Control ("heyzap_circle");
+		Assert.Equal (389, button.rect.y);
+		Host.Click (button.center);
+		Host.Run ();
+		Assert.Equal (before + 1, HeyzapLib.checkins);
+		Host.Run ();
+		Assert.Equal (before + 1, HeyzapLib.checkins);
 	}
 }

@@ -122,4 +122,30 @@ public class ScreensTests : GameTest
 		Assert.Equal (1f, sign.transform.localScale.x);
 		Assert.Equal (1f, sign.transform.localPosition.y);
 	}
+
+	[Fact]
+	public void KoreanMenusDrawKoreanTextInTheKoreanSkin ()
+	{
+		OpenMenu ();
+		GV.Lang = 2;
+		GV.mpWelcome = false;
+		Host.SetButton ("Back", true);
+		Host.Run ();
+		Host.SetButton ("Back", false);
+		Host.Run ();
+		Assert.Equal ("MySkinKorean", Control ("당신은 게임을 나가고 싶은가?").skin);
+		Host.Click ("아니다");
+		Host.Run (2);
+		Assert.Null (Control ("당신은 게임을 나가고 싶은가?"));
+		Add<TuningMenu> (new GameObject ("TuningButton"));
+		Host.Run (2);
+		Assert.Equal ("MySkinKorean", Control ("확인").skin);
+		Add<TrackSelect> (new GameObject ("City"));
+		Host.Run (2);
+		Assert.NotNull (Control ("트랙 세팅"));
+		Host.Click ("계속하십시오");
+		Host.Run (3);
+		Assert.Equal ("MySkinKorean", Control ("주인 게임").skin);
+		Assert.NotNull (Control ("선택된"));
+	}
 }
