@@ -12,6 +12,8 @@ public static class Program
 		Host.RegisterLevel ("MainMenuLevel", MainMenuLevel);
 		Host.RegisterLevel ("AppEndScene", () => new GameObject ("AppEnd").AddComponent (typeof (Exit)));
 		Application.LoadLevel ("Splash");
+		Host.Run (2);
+		Show ();
 		for (int frame = 0; frame < 1000 && Application.loadedLevelName != "MainMenuLevel"; frame++)
 			Host.Run ();
 		Host.Run (10);

@@ -7,10 +7,10 @@ using System.IO;
 
 namespace UnityEngine
 {
-	public enum KeyCode { None, Space, Return, Escape, Menu }
-	public enum Space { World, Self }
+	public enum KeyCode { Space, Menu }
+	public enum Space { World }
 	public enum SendMessageOptions { RequireReceiver, DontRequireReceiver }
-	public enum ScaleMode { StretchToFill, ScaleAndCrop, ScaleToFit }
+	public enum ScaleMode { StretchToFill, ScaleToFit }
 	public enum RenderTextureFormat { ARGB32, Depth }
 
 	public static class Time
@@ -361,7 +361,6 @@ namespace UnityEngine
 
 	public class AnimationState
 	{
-		public string name;
 		public float length;
 		public float speed = 1;
 		internal float time;

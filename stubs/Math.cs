@@ -29,7 +29,7 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		public static Vector3 one
+		internal static Vector3 one
 		{
 			get { return new Vector3 (1, 1, 1); }
 		}
@@ -39,7 +39,7 @@ namespace UnityEngine
 			get { return new Vector3 (0, 1, 0); }
 		}
 
-		public float magnitude
+		internal float magnitude
 		{
 			get { return (float)Math.Sqrt (x * x + y * y + z * z); }
 		}
@@ -94,10 +94,6 @@ namespace UnityEngine
 			get { return magnitude > 0 ? this * (1 / magnitude) : this; }
 		}
 
-		public override string ToString ()
-		{
-			return string.Format ("({0:F2}, {1:F2}, {2:F2})", x, y, z);
-		}
 	}
 
 	public struct Quaternion
@@ -107,7 +103,7 @@ namespace UnityEngine
 		public float z;
 		public float w;
 
-		public Quaternion (float x, float y, float z, float w)
+		internal Quaternion (float x, float y, float z, float w)
 		{
 			this.x = x;
 			this.y = y;
@@ -136,7 +132,7 @@ namespace UnityEngine
 			return v + t * q.w + Vector3.Cross (u, t);
 		}
 
-		public static Quaternion Inverse (Quaternion q)
+		internal static Quaternion Inverse (Quaternion q)
 		{
 			return new Quaternion (-q.x, -q.y, -q.z, q.w);
 		}
@@ -149,7 +145,7 @@ namespace UnityEngine
 		}
 
 		// The engine turns about z, then x, then y.
-		public static Quaternion Euler (float x, float y, float z)
+		internal static Quaternion Euler (float x, float y, float z)
 		{
 			return AngleAxis (y, Vector3.up) * AngleAxis (x, new Vector3 (1, 0, 0)) * AngleAxis (z, new Vector3 (0, 0, 1));
 		}
@@ -292,16 +288,12 @@ namespace UnityEngine
 			get { return new Color (0, 0, 1); }
 		}
 
-		public override string ToString ()
-		{
-			return string.Format ("RGBA({0:F3}, {1:F3}, {2:F3}, {3:F3})", r, g, b, a);
-		}
 	}
 
 	public static class Mathf
 	{
-		public const float Deg2Rad = (float)(Math.PI / 180);
-		public const float Rad2Deg = (float)(180 / Math.PI);
+		internal const float Deg2Rad = (float)(Math.PI / 180);
+		internal const float Rad2Deg = (float)(180 / Math.PI);
 
 		public static float Clamp (float value, float min, float max)
 		{

@@ -6,8 +6,8 @@ using System.Collections.Generic;
 
 namespace UnityEngine
 {
-	public enum NetworkPeerType { Disconnected, Server, Client, Connecting }
-	public enum RPCMode { Server, Others, All }
+	public enum NetworkPeerType { Disconnected, Server, Client }
+	public enum RPCMode { Server, Others }
 
 	[AttributeUsage (AttributeTargets.Method)]
 	public sealed class RPC : Attribute

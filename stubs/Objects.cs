@@ -119,10 +119,6 @@ namespace UnityEngine
 		public string tag = "Untagged";
 		public bool active = true;
 
-		public GameObject () : this ("New Game Object")
-		{
-		}
-
 		public GameObject (string name) : this (name, false)
 		{
 		}
@@ -427,13 +423,10 @@ namespace UnityEngine
 			rotation = Quaternion.LookRotation (target.position - position, Vector3.up);
 		}
 
+		// About the world's axes, the only space that the scripts turn in.
 		public void Rotate (Vector3 eulerAngles, Space relativeTo)
 		{
-			Quaternion turn = Quaternion.Euler (eulerAngles.x, eulerAngles.y, eulerAngles.z);
-			if (relativeTo == Space.World)
-				rotation = turn * rotation;
-			else
-				localRotation = localRotation * turn;
+			rotation = Quaternion.Euler (eulerAngles.x, eulerAngles.y, eulerAngles.z) * rotation;
 		}
 	}
 }

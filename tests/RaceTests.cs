@@ -63,7 +63,7 @@ public class RaceTests : GameTest
 	{
 		RaceLevel ();
 		GameObject intro = new GameObject ("MenuCamera");
-		Add<Animation> (intro).states.Add (new AnimationState { name = "Intro", length = 30 });
+		Add<Animation> (intro).states.Add (new AnimationState { length = 30 });
 		intro.animation.Play ();
 		Add<MenuCamera> (intro);
 	}

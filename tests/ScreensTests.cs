@@ -30,7 +30,7 @@ public class ScreensTests : GameTest
 	{
 		OpenMenu ();
 		Animation animation = Find<Animation> ("Main Camera");
-		animation.states.Add (new AnimationState { name = "Credits", length = 10 });
+		animation.states.Add (new AnimationState { length = 10 });
 		GameObject.Find ("CreditsNames").transform.localScale = new Vector3 (0, 1, 1);
 		Add<Credits> (new GameObject ("CreditsButton"));
 		Host.Run ();
