@@ -14,11 +14,11 @@ public class ConnectGui : MonoBehaviour
 	public Texture Background;
 	public GlobalVariables GlobalVariables;
 	bool Pone = false;
-	bool Ptwo = true;
+	bool Ptwo = false;
 	bool Pthree = false;
 	bool Pfour = false;
 	bool Lone = false;
-	bool Ltwo = true;
+	bool Ltwo = false;
 	bool Lthree = false;
 	bool Lfour = false;
 	bool Advanced = false;
@@ -463,9 +463,9 @@ public class ConnectGui : MonoBehaviour
 							Ltwo = false;
 							Lthree = true;
 							Lfour = false;
-							// The lap stepper writes PlayerNumber rather than LapCount. The lap
+							// As in the players stepper, this value is provisional: the lap
 							// toggles below then set LapCount from the new flag.
-							GlobalVariables.PlayerNumber = 2;
+							GlobalVariables.LapCount = 2;
 							HorizontalJoy = true;
 						}
 						else if(Lthree)
@@ -473,7 +473,7 @@ public class ConnectGui : MonoBehaviour
 							Ltwo = false;
 							Lthree = false;
 							Lfour = true;
-							GlobalVariables.PlayerNumber = 3;
+							GlobalVariables.LapCount = 3;
 							HorizontalJoy = true;
 						}
 					}	
@@ -485,7 +485,7 @@ public class ConnectGui : MonoBehaviour
 							Ltwo = false;
 							Lthree = true;
 							Lfour = false;
-							GlobalVariables.PlayerNumber = 2;
+							GlobalVariables.LapCount = 2;
 							HorizontalJoy = true;
 						}
 						else if(Lthree)
@@ -493,7 +493,7 @@ public class ConnectGui : MonoBehaviour
 							Ltwo = true;
 							Lthree = false;
 							Lfour = false;
-							GlobalVariables.PlayerNumber = 3;
+							GlobalVariables.LapCount = 3;
 							HorizontalJoy = true;
 						}
 					}	
@@ -921,7 +921,7 @@ public class ConnectGui : MonoBehaviour
 							Ltwo = false;
 							Lthree = true;
 							Lfour = false;
-							GlobalVariables.PlayerNumber = 2;
+							GlobalVariables.LapCount = 2;
 							HorizontalJoy = true;
 						}
 						else if(Lthree)
@@ -929,7 +929,7 @@ public class ConnectGui : MonoBehaviour
 							Ltwo = false;
 							Lthree = false;
 							Lfour = true;
-							GlobalVariables.PlayerNumber = 3;
+							GlobalVariables.LapCount = 3;
 							HorizontalJoy = true;
 						}
 					}	
@@ -941,7 +941,7 @@ public class ConnectGui : MonoBehaviour
 							Ltwo = false;
 							Lthree = true;
 							Lfour = false;
-							GlobalVariables.PlayerNumber = 2;
+							GlobalVariables.LapCount = 2;
 							HorizontalJoy = true;
 						}
 						else if(Lthree)
@@ -949,7 +949,7 @@ public class ConnectGui : MonoBehaviour
 							Ltwo = true;
 							Lthree = false;
 							Lfour = false;
-							GlobalVariables.PlayerNumber = 3;
+							GlobalVariables.LapCount = 3;
 							HorizontalJoy = true;
 						}
 					}	

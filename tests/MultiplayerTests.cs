@@ -124,7 +124,7 @@ public class MultiplayerTests : GameTest
 	}
 
 	[Fact]
-	public void PlayersAndLapsAreSetByToggleAndStick ()
+	public void PlayersAndLapsAreSetByToggleAndStickAndKeptWhenTheLobbyReopens ()
 	{
 		OpenLobby (null);
 		Assert.Equal (2, GV.PlayerNumber);
@@ -137,12 +137,26 @@ public class MultiplayerTests : GameTest
 		Push ("Horizontal", 1);
 		Assert.Equal (4, GV.PlayerNumber);
 		Push ("Horizontal", -1);
-		Push ("Horizontal", -1);
-		Assert.Equal (2, GV.PlayerNumber);
+		Assert.Equal (3, GV.PlayerNumber);
 		GV.JoySelection = 34;
 		Push ("Horizontal", -1);
 		Assert.Equal (3, GV.LapCount);
-		Assert.Equal (2, GV.PlayerNumber);
+		Assert.Equal (3, GV.PlayerNumber);
+		// A new lobby, after the track menu, shows the counts chosen.
+		Click ("Select Track");
+		Host.Run ();
+		OpenUnderCamera ("MultiplayerMenu");
+		Assert.Equal (3, GV.PlayerNumber);
+		Assert.Equal (3, GV.LapCount);
+		// With no players toggle on, the laps stepper leaves the player count alone.
+		GV.JoySelection = 33;
+		Push ("Horizontal", 1);
+		Click ("4");
+		Assert.Equal (4, GV.PlayerNumber);
+		GV.JoySelection = 34;
+		Push ("Horizontal", 1);
+		Assert.Equal (4, GV.LapCount);
+		Assert.Equal (4, GV.PlayerNumber);
 	}
 
 	[Fact]
