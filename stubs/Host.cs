@@ -19,6 +19,7 @@ namespace UnityEngine
 		private static readonly List<string> log = new List<string> ();
 		private static readonly Dictionary<string, Action> levels = new Dictionary<string, Action> ();
 		private static readonly Dictionary<string, Type> types = new Dictionary<string, Type> ();
+		private static readonly Dictionary<KeyValuePair<Type, string>, MethodInfo> methods = new Dictionary<KeyValuePair<Type, string>, MethodInfo> ();
 		private const BindingFlags Members = BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly;
 
 		static Host ()
@@ -147,7 +148,8 @@ namespace UnityEngine
 				foreach (MonoBehaviour b in Behaviours ().Where (b => !b.started))
 				{
 					b.started = started = true;
-					IEnumerator routine = Invoke (b, "Start", null) as IEnumerator;
+					MethodInfo start = Method (b.GetType (), "Start");
+					IEnumerator routine = start == null ? null : Guard (b, start, null) as IEnumerator;
 					if (routine != null)
 						b.StartCoroutine (routine);
 				}
@@ -210,30 +212,27 @@ namespace UnityEngine
 			obj.destroyed = true;
 		}
 
-		// Callbacks and messages are found by name, public or not; a script's exception is logged.
+		// Callbacks and messages are found by name, public or not, once a class; a script's
+		// exception is logged.
 		internal static bool Call (Component c, string name, object value = null)
 		{
-			bool found = false;
-			Invoke (c, name, value, ref found);
+			MethodInfo method = Method (c.GetType (), name);
+			if (method != null)
+				Guard (c, method, method.GetParameters ().Length == 0 ? null : new[] { value });
+			return method != null;
+		}
+
+		private static MethodInfo Method (Type type, string name)
+		{
+			KeyValuePair<Type, string> key = new KeyValuePair<Type, string> (type, name);
+			MethodInfo found;
+			if (!methods.TryGetValue (key, out found))
+			{
+				for (Type t = type; found == null && t != typeof (Component); t = t.BaseType)
+					found = t.GetMethods (Members).FirstOrDefault (m => m.Name == name && m.GetParameters ().Length <= 1);
+				methods [key] = found;
+			}
 			return found;
-		}
-
-		private static object Invoke (Component c, string name, object value)
-		{
-			bool found = false;
-			return Invoke (c, name, value, ref found);
-		}
-
-		private static object Invoke (Component c, string name, object value, ref bool found)
-		{
-			for (Type t = c.GetType (); t != typeof (Component); t = t.BaseType)
-				foreach (MethodInfo method in t.GetMethods (Members))
-					if (method.Name == name && method.GetParameters ().Length <= 1)
-					{
-						found = true;
-						return Guard (c, method, method.GetParameters ().Length == 0 ? null : new[] { value });
-					}
-			return null;
 		}
 
 		private static object Guard (Component c, MethodInfo method, object[] args)
