@@ -19,10 +19,9 @@ public class TrackSettings : UnityEngine.MonoBehaviour
     {
         this.MySkin2 = (UnityEngine.GUISkin)UnityEngine.Resources.Load("MySkinKorean");
         this.GlobalVariables = (GlobalVariables)UnityEngine.GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables");
-        // Hard core is not seeded here, so its toggle starts off even when HardCoreMode was on;
-        // the first OnGUI pass writes that false back.
         this.Rev = this.GlobalVariables.Reversed;
         this.Out = this.GlobalVariables.Outside;
+        this.HC = this.GlobalVariables.HardCoreMode;
         // 55 lies outside 50..53, so no entry is highlighted or can be accepted until the
         // controller moves the selection.
         this.GlobalVariables.JoySelection = 55;

@@ -99,6 +99,20 @@ public class MultiplayerTests : GameTest
 	}
 
 	[Fact]
+	public void ReopenedTrackSettingsKeepHardCore ()
+	{
+		OpenMenu ();
+		GV.HardCoreMode = true;
+		OpenUnderCamera ("TrackSettings");
+		Host.Run ();
+		Assert.True (GV.HardCoreMode);
+		// The click flips the toggle from the value drawn.
+		Host.Click (Toggles () [2].center);
+		Host.Run ();
+		Assert.False (GV.HardCoreMode);
+	}
+
+	[Fact]
 	public void ContinueByGamepadOpensTheLobby ()
 	{
 		OpenMenu ();
