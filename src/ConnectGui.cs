@@ -1075,6 +1075,10 @@ public class ConnectGui : MonoBehaviour
 		}
 	}
 	
+	public void OnServerInitialized() {
+		gameObject.AddComponent("SendUDP");
+	}
+	
 	public void OnConnectedToServer() {
 		Debug.Log("Connected to server");
 		

@@ -191,6 +191,8 @@ public class MultiplayerTests : GameTest
 		GV.PlayerName = "Ann";
 		Click ("3");
 		Click ("Start Server");
+		// The server's announcement goes to this machine, not to the network.
+		((SendUDP)lobby.GetComponent ("SendUDP")).remoteIP = "127.0.0.1";
 		Assert.Equal (NetworkPeerType.Server, Network.peerType);
 		Assert.True (GV.Server);
 		Assert.Equal ("Ann", GV.PlayerOne);
@@ -209,13 +211,19 @@ public class MultiplayerTests : GameTest
 	}
 
 	[Fact]
-	public void DisconnectEndsTheServerAndClearsTheNames ()
+	public void StartedServerAnnouncesItselfUntilDisconnectEndsItAndClearsTheNames ()
 	{
-		OpenLobby ("City");
+		ConnectGui lobby = OpenLobby ("City");
 		Click ("Start Server");
+		((SendUDP)lobby.GetComponent ("SendUDP")).remoteIP = "127.0.0.1";
+		UDPListener listener = Add<UDPListener> (new GameObject ("OtherMachine"));
 		Host.Run ();
+		for (int wait = 0; wait < 100 && listener.RecIP == null; wait++)
+			Thread.Sleep (20);
+		Assert.Equal ("127.0.0.1", listener.RecIP);
 		Assert.NotNull (Control ("- Player"));
 		Click ("Disconnect");
+		Assert.Null (lobby.GetComponent ("SendUDP"));
 		Assert.Equal (NetworkPeerType.Disconnected, Network.peerType);
 		Assert.False (GV.Server);
 		Assert.Equal ("", GV.PlayerOne);
