@@ -227,16 +227,17 @@ public class ButtonScript : MonoBehaviour
 				}
 				// JoyBtnDown makes a held accept button fire only once, until it is released.
 				if (this.GVariables.AcceptButton == active && !this.JoyBtnDown) {
-					if (this.BScript == String.Empty) {
-						this.BScript = this.BScriptOnDown;
+					string script = this.BScript;
+					if (script == String.Empty) {
+						script = this.BScriptOnDown;
 					}
-					if (!this.gameObject.GetComponent(this.BScript)) {
-						this.gameObject.AddComponent(this.BScript);
+					if (!this.gameObject.GetComponent(script)) {
+						this.gameObject.AddComponent(script);
 					}
 					else
 					{
-						UnityEngine.Object.Destroy(this.gameObject.GetComponent(this.BScript));
-						this.gameObject.AddComponent(this.BScript);
+						UnityEngine.Object.Destroy(this.gameObject.GetComponent(script));
+						this.gameObject.AddComponent(script);
 					}
 					this.JoyBtnDown = true;
 				}
@@ -244,10 +245,11 @@ public class ButtonScript : MonoBehaviour
 			if (!this.GVariables.AcceptButton) {
 				this.JoyBtnDown = false;
 			}
-			// A button with index -10 responds to accept whatever the selection is, and it adds
-			// the component again on every frame that accept is held.
-			if (this.GVariables.AcceptButton == active && this.BTNindex == -10) {
+			// A button with index -10 responds to accept whatever the selection is, once until
+			// accept is released.
+			if (this.GVariables.AcceptButton == active && this.BTNindex == -10 && !this.JoyBtnDown) {
 				this.gameObject.AddComponent(this.BScript);
+				this.JoyBtnDown = true;
 			}
 		}
 	}

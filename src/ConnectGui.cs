@@ -267,11 +267,11 @@ public class ConnectGui : MonoBehaviour
 						}
 						GUI.matrix = Matrix4x4.TRS(GUItransform, Quaternion.identity, GUIscale);
 
-						// Unlike the other accept checks, this one does not test or set
-						// pressedBTN. Holding accept here calls Disconnect and Connect on every
-						// OnGUI pass.
-						if(GlobalVariables.JoySelection == 36+Act && GlobalVariables.AcceptButton ==true)
+						// Like the other accept checks, this one tests and sets pressedBTN, so
+						// holding accept connects once.
+						if(GlobalVariables.JoySelection == 36+Act && GlobalVariables.AcceptButton ==true && pressedBTN!=true)
 						{
+							pressedBTN=true;
 							Network.Disconnect();
 							Network.Connect(GlobalVariables.remoteIP,GlobalVariables.remotePort);
 						}
@@ -286,7 +286,7 @@ public class ConnectGui : MonoBehaviour
 						if(GUI.Button(new Rect(Screen.width*0.5f+25 ,Screen.height*0.5f-110, 320, 75), "Advanced")) Advanced = true;
 						GUI.matrix = Matrix4x4.TRS(GUItransform, Quaternion.identity, GUIscale);
 						
-						if(GlobalVariables.JoySelection == 36+Act && GlobalVariables.AcceptButton ==true) Advanced = true;
+						if(GlobalVariables.JoySelection == 36+Act && GlobalVariables.AcceptButton ==true && pressedBTN!=true){ Advanced = true; pressedBTN=true; }
 						
 						//Find Server button
 						if(Autoconnect == false)
@@ -739,8 +739,9 @@ public class ConnectGui : MonoBehaviour
 						}
 						GUI.matrix = Matrix4x4.TRS(GUItransform, Quaternion.identity, GUIscale);
 
-						if(GlobalVariables.JoySelection == 36+Act && GlobalVariables.AcceptButton ==true)
+						if(GlobalVariables.JoySelection == 36+Act && GlobalVariables.AcceptButton ==true && pressedBTN!=true)
 						{
+							pressedBTN=true;
 							Network.Disconnect();
 							Network.Connect(GlobalVariables.remoteIP,GlobalVariables.remotePort);
 						}
@@ -755,7 +756,7 @@ public class ConnectGui : MonoBehaviour
 						if(GUI.Button(new Rect(Screen.width*0.5f+25 ,Screen.height*0.5f-110, 320, 75), "고급")) Advanced = true;
 						GUI.matrix = Matrix4x4.TRS(GUItransform, Quaternion.identity, GUIscale);
 						
-						if(GlobalVariables.JoySelection == 36+Act && GlobalVariables.AcceptButton ==true) Advanced = true;
+						if(GlobalVariables.JoySelection == 36+Act && GlobalVariables.AcceptButton ==true && pressedBTN!=true){ Advanced = true; pressedBTN=true; }
 						
 						//Find Server button
 						if(Autoconnect == false)

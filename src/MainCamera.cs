@@ -295,6 +295,15 @@ public class MainCamera : MonoBehaviour
         {
             JoyHor = false;
         }
+        // The Menu key always returns to the main menu and selects 7, with navigation limited to
+        // 1..6. A key-down lasts one frame, so it is read here and not in FixedUpdate.
+        if (Input.GetKeyDown(KeyCode.Menu))
+        {
+            GVariables.JoySelection = 7;
+            GVariables.BTNlowindex = 1;
+            GVariables.BTNmaxindex = 6;
+            MainMenuRoot();
+        }
     }
 
     /// <summary>
@@ -310,15 +319,6 @@ public class MainCamera : MonoBehaviour
         if (Vector3.Distance(base.transform.position, LookAtObj.position) < 0.1f)
         {
             inPlace = true;
-        }
-        // The Menu key always returns to the main menu and selects 7, with navigation limited to
-        // 1..6.
-        if (Input.GetKeyDown(KeyCode.Menu))
-        {
-            GVariables.JoySelection = 7;
-            GVariables.BTNlowindex = 1;
-            GVariables.BTNmaxindex = 6;
-            MainMenuRoot();
         }
         // Back can come from the input axis or from GVariables.BackButton. Pressed makes one hold
         // act once until both are released.

@@ -12,9 +12,9 @@ public class ParticleLimiter : MonoBehaviour
 	public virtual void Update()
 	{
 		ParticleEmitter particleEmitter = (ParticleEmitter) transform.GetComponent("EllipsoidParticleEmitter");
-		// No particles at speeds up to 0.5; above that, emission rises 50 per speed unit, so speed
-		// 1.5 gives 25.
-		if (!(FD.Speed <= 0.5f))
+		// No particles at speeds up to 1; above that, emission rises 50 per speed unit from 0, so
+		// speed 1.5 gives 25.
+		if (!(FD.Speed <= 1f))
 		{
 			particleEmitter.emit = true;
 			particleEmitter.maxEmission = FD.Speed*50 - 50;

@@ -23,7 +23,7 @@ public class SplashScreen : MonoBehaviour
 			
 				BlackT = (Texture)Resources.Load ("Black");
 		}
-		public void FixedUpdate ()
+		public void Update ()
 		{
 				// Any key skips the splash; otherwise A ramps 0 to 2 and back over about four
 				// seconds, then the menu loads.

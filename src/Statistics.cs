@@ -190,12 +190,14 @@ public class Statistics : MonoBehaviour // Statistics
 		// returning nothing would stop the coroutine here.
 		RaceStats RS = ((RaceStats)GameObject.Find("RaceStats").GetComponent("RaceStats"));
 		PlayerBike PB = ((PlayerBike)GameObject.Find("Bike1").GetComponent("PlayerBike"));
-		// These split the best lap into minutes, whole seconds and hundredths. Example: 83.456 s
-		// gives 1, 23 and 45 (45.6 truncated), shown as "1:23.45". If no lap ever replaced the
-		// 5000 start value, this shows 83:20.0.
+		// These split the best lap into minutes, whole seconds and hundredths, the last two of two
+		// digits each. Example: 83.456 s gives 1, 23 and 45 (45.6 truncated), shown as "1:23.45",
+		// and 64.05 s shows as "1:04.05". If no lap ever replaced the 5000 start value, this shows
+		// 83:20.00.
 		int minutes = (int)(Mathf.Floor(BestTimeLap / 60));
-		int seconds = (int)(BestTimeLap - (minutes * 60));
-		int mseconds = (int)(((BestTimeLap - ((seconds) + (minutes * 60)))) * 100);
+		int wholeSeconds = (int)(BestTimeLap - (minutes * 60));
+		string seconds = wholeSeconds.ToString("00");
+		string mseconds = ((int)(((BestTimeLap - ((wholeSeconds) + (minutes * 60)))) * 100)).ToString("00");
 		TextMesh BL = ((TextMesh)GameObject.Find("BestLap").GetComponent(typeof(TextMesh)));
 		TextMesh TS = ((TextMesh)GameObject.Find("TopSpeed").GetComponent(typeof(TextMesh)));
 		TextMesh PO = ((TextMesh)GameObject.Find("Position").GetComponent(typeof(TextMesh)));

@@ -199,6 +199,7 @@ public class TutorialScript : MonoBehaviour
 					Time.timeScale = 0.75f;
 				}
 			}
+			GUILayout.EndHorizontal();
 			GUI.matrix = svMat;
 		}
 		if (GV.Lang == 2)
@@ -287,6 +288,7 @@ public class TutorialScript : MonoBehaviour
 					Time.timeScale = 0.75f;
 				}
 			}
+			GUILayout.EndHorizontal();
 			GUI.matrix = svMat2;
 		}
 	}

@@ -103,5 +103,16 @@ public class ButtonTests : GameTest
 		Host.Run (2);
 		Assert.False (fired);
 		Assert.NotNull (button.GetComponent ("AntiLag"));
+		// A button with index -10 answers accept whatever is selected, once a press too.
+		GV.AcceptButton = false;
+		button.BTNindex = -10;
+		GV.JoySelection = 1;
+		Object.Destroy (button.GetComponent ("AntiLag"));
+		Host.Run ();
+		GV.AcceptButton = true;
+		Host.Run (3);
+		Object.Destroy (button.GetComponent ("AntiLag"));
+		Host.Run ();
+		Assert.Null (button.GetComponent ("AntiLag"));
 	}
 }

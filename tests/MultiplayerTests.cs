@@ -282,6 +282,22 @@ public class MultiplayerTests : GameTest
 	}
 
 	[Fact]
+	public void GamepadOpensAdvancedAndConnectsOnlyOnTheNextPress ()
+	{
+		OpenLobby (null);
+		GV.JoySelection = 36;
+		GV.AcceptButton = true;
+		Host.Run (3);
+		Assert.NotNull (Control ("PORT"));
+		Assert.Equal (NetworkPeerType.Disconnected, Network.peerType);
+		GV.AcceptButton = false;
+		Host.Run ();
+		GV.AcceptButton = true;
+		Host.Run ();
+		Assert.Equal ("127.0.0.1:25001", Host.ConnectedTo);
+	}
+
+	[Fact]
 	public void AutoConnectFindsAServerOnThisMachine ()
 	{
 		ConnectGui lobby = OpenLobby (null);

@@ -256,6 +256,22 @@ public class RaceTests : GameTest
 	}
 
 	[Fact]
+	public void BestLapShowsTwoDigitSecondsAndHundredths ()
+	{
+		OpenMenu ();
+		GV.RaceType = "SP_CS";
+		GV.LapCount = 1;
+		OpenRace ("City");
+		// At the menu's 0.75 time scale, 5124 frames are a lap of 64.05 s.
+		Stats.ActualLap = 1;
+		Host.Run (5124);
+		Stats.ActualLap = 2;
+		Host.Run (10);
+		Assert.Equal (" Best Lap:    1:04.05", Find<TextMesh> ("BestLap").text);
+		Assert.Equal ("1:04.05", Records.CS_Best);
+	}
+
+	[Fact]
 	public void GeneratedRaceEarnsNoCreditsAndAnEarlierTrackUnlocksNothing ()
 	{
 		OpenMenu ();
