@@ -4,11 +4,11 @@ using Xunit;
 
 public class GarageTests : GameTest
 {
-	// The menu with the bike: an engine part that slides (ap) and a glass part (aq).
+	// The menu with the bike: a sliding engine part (EngineSlide) and glass part (GlassSlide).
 	private static void MenuWithBike ()
 	{
 		Program.MainMenuLevel ();
-		foreach (System.Type slide in new[] { typeof (ap), typeof (aq) })
+		foreach (System.Type slide in new[] { typeof (EngineSlide), typeof (GlassSlide) })
 		{
 			GameObject part = new GameObject (slide.Name + "Part");
 			part.tag = "BikeParts";

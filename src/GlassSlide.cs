@@ -5,7 +5,7 @@ using UnityEngine;
 /// not per second.
 /// </summary>
 [System.Serializable]
-public class aq : MonoBehaviour
+public class GlassSlide : MonoBehaviour
 {
 	public bool Show;
 	public int Distance;

@@ -5,7 +5,7 @@ using UnityEngine;
 /// travel is frame-rate dependent.
 /// </summary>
 [System.Serializable]
-public class ap : MonoBehaviour
+public class EngineSlide : MonoBehaviour
 {
 	public bool Show;
 	public int Distance;
