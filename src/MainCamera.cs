@@ -1,5 +1,4 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 /// <summary>
@@ -47,7 +46,6 @@ public class MainCamera : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         // JoySelection is read as bands. Under 39 or 50..99 is general menu navigation, 40..48 is
         // a second grid with 3-wide rows, and 22..29 is the settings list. Values from 22 to 29
         // also pass this first test, so a vertical push can be applied once here and again in the
@@ -170,28 +168,23 @@ public class MainCamera : MonoBehaviour
             // component, so the name of every step must exist in the scene or Find returns null.
             if (!JoyHor && Input.GetAxis("Horizontal") < -0.5f || !JoyHor && Input.GetAxis("Horizontal") > 0.5f)
             {
-                int num = 0;
-                string text = null;
                 if (GVariables.JoySelection == 22)
                 {
                     // Steps of 25 clamped to 0..100. For example, Visibility 50 with the stick
                     // pushed right gives 75 and the object "Vis_75"; 100 pushed right stays at
                     // 100.
-                    num = (int)Mathf.Clamp(GVariables.Visibility + Mathf.Round(Input.GetAxis("Horizontal")) * 25, 0, 100);
-                    text = RuntimeServices.op_Addition("Vis_", num);
-                    GameObject.Find(text).AddComponent("Visibility");
+                    int newValue = (int)Mathf.Clamp(GVariables.Visibility + Mathf.Round(Input.GetAxis("Horizontal")) * 25, 0, 100);
+                    GameObject.Find("Vis_" + newValue).AddComponent("Visibility");
                 }
                 if (GVariables.JoySelection == 23)
                 {
-                    num = (int)Mathf.Clamp(GVariables.Vibrations + Mathf.Round(Input.GetAxis("Horizontal")) * 25, 0, 100);
-                    text = RuntimeServices.op_Addition("Vib_", num);
-                    GameObject.Find(text).AddComponent("Vibration");
+                    int newValue = (int)Mathf.Clamp(GVariables.Vibrations + Mathf.Round(Input.GetAxis("Horizontal")) * 25, 0, 100);
+                    GameObject.Find("Vib_" + newValue).AddComponent("Vibration");
                 }
                 if (GVariables.JoySelection == 24)
                 {
-                    num = (int)Mathf.Clamp(GVariables.Volume + Mathf.Round(Input.GetAxis("Horizontal")) * 25, 0, 100);
-                    text = RuntimeServices.op_Addition("Vol_", num);
-                    GameObject.Find(text).AddComponent("Volume");
+                    int newValue = (int)Mathf.Clamp(GVariables.Volume + Mathf.Round(Input.GetAxis("Horizontal")) * 25, 0, 100);
+                    GameObject.Find("Vol_" + newValue).AddComponent("Volume");
                 }
                 if (GVariables.JoySelection == 25)
                 {
@@ -199,25 +192,24 @@ public class MainCamera : MonoBehaviour
                     // matches the QUA_ object names. For example, 66 + 33 = 99 snaps to 100; 33 -
                     // 33 = 0 snaps to 1. Values of exactly 20, 50 or 80 fall through every branch
                     // unchanged.
-                    num = (int)Mathf.Clamp(GVariables.Quality + Mathf.Round(Input.GetAxis("Horizontal")) * 33, 0, 100);
-                    if (num > 80)
+                    int newValue = (int)Mathf.Clamp(GVariables.Quality + Mathf.Round(Input.GetAxis("Horizontal")) * 33, 0, 100);
+                    if (newValue > 80)
                     {
-                        num = 100;
+                        newValue = 100;
                     }
-                    if (num > 50 && num < 80)
+                    if (newValue > 50 && newValue < 80)
                     {
-                        num = 66;
+                        newValue = 66;
                     }
-                    if (num > 20 && num < 50)
+                    if (newValue > 20 && newValue < 50)
                     {
-                        num = 33;
+                        newValue = 33;
                     }
-                    if (num < 20)
+                    if (newValue < 20)
                     {
-                        num = 1;
+                        newValue = 1;
                     }
-                    text = RuntimeServices.op_Addition("QUA_", num);
-                    GameObject.Find(text).AddComponent("Quality");
+                    GameObject.Find("QUA_" + newValue).AddComponent("Quality");
                 }
                 ButtonScript buttonScript = null;
                 if (GVariables.JoySelection == 26)
@@ -225,7 +217,7 @@ public class MainCamera : MonoBehaviour
                     // A toggle only fires when the push actually changes the state: right while it
                     // is on, or left while it is off. The selectable index 26 moves to the button
                     // that becomes active, and the other button gets 0.
-                    if (GVariables.Particles == flag && Mathf.Round(Input.GetAxis("Horizontal")) == 1)
+                    if (GVariables.Particles && Mathf.Round(Input.GetAxis("Horizontal")) == 1)
                     {
                         buttonScript = (ButtonScript)GameObject.Find("PartOn").GetComponent("ButtonScript");
                         buttonScript.BTNindex = 0;
@@ -244,7 +236,7 @@ public class MainCamera : MonoBehaviour
                 }
                 if (GVariables.JoySelection == 27)
                 {
-                    if (GVariables.Environment == flag && Mathf.Round(Input.GetAxis("Horizontal")) == 1)
+                    if (GVariables.Environment && Mathf.Round(Input.GetAxis("Horizontal")) == 1)
                     {
                         buttonScript = (ButtonScript)GameObject.Find("EnvOn").GetComponent("ButtonScript");
                         buttonScript.BTNindex = 0;
@@ -263,7 +255,7 @@ public class MainCamera : MonoBehaviour
                 }
                 if (GVariables.JoySelection == 28)
                 {
-                    if (GVariables.Gyro == flag && Mathf.Round(Input.GetAxis("Horizontal")) == 1)
+                    if (GVariables.Gyro && Mathf.Round(Input.GetAxis("Horizontal")) == 1)
                     {
                         buttonScript = (ButtonScript)GameObject.Find("GyrOn").GetComponent("ButtonScript");
                         buttonScript.BTNindex = 0;
@@ -312,30 +304,29 @@ public class MainCamera : MonoBehaviour
     /// </summary>
     public virtual void FixedUpdate()
     {
-        bool flag = true;
         inPlace = false;
-        base.transform.position = Vector3.Lerp(base.transform.position, LookAtObj.position, 0.05f);
-        base.transform.rotation = Quaternion.Lerp(base.transform.rotation, LookAtObj.rotation, 0.05f);
-        if (Vector3.Distance(base.transform.position, LookAtObj.position) < 0.1f)
+        transform.position = Vector3.Lerp(transform.position, LookAtObj.position, 0.05f);
+        transform.rotation = Quaternion.Lerp(transform.rotation, LookAtObj.rotation, 0.05f);
+        if (Vector3.Distance(transform.position, LookAtObj.position) < 0.1f)
         {
             inPlace = true;
         }
         // Back can come from the input axis or from GVariables.BackButton. Pressed makes one hold
         // act once until both are released.
-        if (Input.GetButton("Back") == flag && !Pressed || (GVariables.BackButton == flag && !Pressed))
+        if (Input.GetButton("Back") && !Pressed || (GVariables.BackButton && !Pressed))
         {
             // Root means "already at the top level". Any open submenu, or a viewpoint other than
             // ViewPoint_Main, clears it.
             Root = true;
-            if ((bool)GameObject.Find("MultiplayerMenu"))
+            if (GameObject.Find("MultiplayerMenu"))
             {
                 Root = false;
             }
-            if ((bool)GameObject.Find("TunningMenu"))
+            if (GameObject.Find("TunningMenu"))
             {
                 Root = false;
             }
-            if ((bool)GameObject.Find("GameType"))
+            if (GameObject.Find("GameType"))
             {
                 Root = false;
             }
@@ -357,28 +348,28 @@ public class MainCamera : MonoBehaviour
             // Track menus step back one level by rebuilding the parent menu under the camera. Both
             // flags are set here, so the toggle further down flips ExitMenu back off and no exit
             // prompt appears.
-            if ((bool)GameObject.Find("TrackMenu"))
+            if (GameObject.Find("TrackMenu"))
             {
-                GameObject gameObject = Instantiate(Resources.Load("MultiplayerMenu")) as GameObject;
-                gameObject.transform.position = Camera.main.transform.position;
-                gameObject.transform.rotation = Camera.main.transform.rotation;
-                gameObject.transform.parent = Camera.main.transform;
-                gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-                gameObject.name = "MultiplayerMenu";
+                GameObject multiplayerMenu = Instantiate(Resources.Load("MultiplayerMenu")) as GameObject;
+                multiplayerMenu.transform.position = Camera.main.transform.position;
+                multiplayerMenu.transform.rotation = Camera.main.transform.rotation;
+                multiplayerMenu.transform.parent = Camera.main.transform;
+                multiplayerMenu.transform.localScale = Vector3.one;
+                multiplayerMenu.name = "MultiplayerMenu";
                 Destroy(GameObject.Find("TrackMenu"));
                 Root = true;
                 ExitMenu = true;
             }
             // Checked after TrackMenu, so a single press going from settings back to the track
             // menu does not also undo the track menu that was just created.
-            if ((bool)GameObject.Find("TrackSettings"))
+            if (GameObject.Find("TrackSettings"))
             {
-                GameObject gameObject2 = Instantiate(Resources.Load("TrackMenu")) as GameObject;
-                gameObject2.transform.position = Camera.main.transform.position;
-                gameObject2.transform.rotation = Camera.main.transform.rotation;
-                gameObject2.transform.parent = Camera.main.transform;
-                gameObject2.transform.localScale = new Vector3(1f, 1f, 1f);
-                gameObject2.name = "TrackMenu";
+                GameObject trackMenu = Instantiate(Resources.Load("TrackMenu")) as GameObject;
+                trackMenu.transform.position = Camera.main.transform.position;
+                trackMenu.transform.rotation = Camera.main.transform.rotation;
+                trackMenu.transform.parent = Camera.main.transform;
+                trackMenu.transform.localScale = Vector3.one;
+                trackMenu.name = "TrackMenu";
                 Destroy(GameObject.Find("TrackSettings"));
                 Root = true;
                 ExitMenu = true;
@@ -387,27 +378,25 @@ public class MainCamera : MonoBehaviour
             // recreates the GameType menu fresh. "SingleRaces" must exist or this dereference
             // fails.
             ShowRaces showRaces = (ShowRaces)GameObject.Find("SingleRaces").GetComponent("ShowRaces");
-            if (showRaces.enable == flag)
+            if (showRaces.enable)
             {
                 showRaces.enable = false;
-                MainCamera mainCamera = null;
-                mainCamera = (MainCamera)Camera.main.GetComponent("MainCamera");
+                MainCamera mainCamera = (MainCamera)Camera.main.GetComponent("MainCamera");
                 mainCamera.LookAtObj = GameObject.Find("ViewPoint_Main").transform;
-                GameObject gameObject3 = null;
-                gameObject3 = GameObject.Find("GameType");
-                if ((bool)gameObject3)
+                GameObject oldGameType = GameObject.Find("GameType");
+                if (oldGameType)
                 {
-                    Destroy(gameObject3);
+                    Destroy(oldGameType);
                 }
-                GameObject gameObject4 = (GameObject)Instantiate(Resources.Load("GameType"), Camera.main.transform.position, Camera.main.transform.rotation);
-                gameObject4.transform.parent = Camera.main.transform;
-                gameObject4.name = "GameType";
+                GameObject gameType = (GameObject)Instantiate(Resources.Load("GameType"), Camera.main.transform.position, Camera.main.transform.rotation);
+                gameType.transform.parent = Camera.main.transform;
+                gameType.name = "GameType";
                 Root = true;
                 ExitMenu = true;
             }
             // At the top level Back toggles the exit prompt. Below it, Back returns to the main
             // menu.
-            if (Root == flag)
+            if (Root)
             {
                 if (!ExitMenu)
                 {
@@ -435,16 +424,15 @@ public class MainCamera : MonoBehaviour
 
     public virtual void OnGUI()
     {
-        bool flag = true;
         // The prompt is drawn only for Lang 1 or 2. Any other value shows nothing even when
         // ExitMenu is set.
-        if (GVariables.Lang == 1 && ExitMenu == flag)
+        if (GVariables.Lang == 1 && ExitMenu)
         {
             GUI.skin = MySkin;
             // The negative height makes the box extend upward from screen centre + 115, so it
             // covers centre ± 115.
-            GUI.Box(new Rect((float)Screen.width * 0.5f - 220f, (float)Screen.height * 0.5f + 115f, 440f, -230f), string.Empty);
-            GUI.Label(new Rect((float)Screen.width * 0.5f - 150f, (float)Screen.height * 0.5f - 150f, 300f, 200f), "Do you want to exit game?");
+            GUI.Box(new Rect(Screen.width * 0.5f - 220f, Screen.height * 0.5f + 115f, 440f, -230f), string.Empty);
+            GUI.Label(new Rect(Screen.width * 0.5f - 150f, Screen.height * 0.5f - 150f, 300f, 200f), "Do you want to exit game?");
             // Either stick direction advances focus, because with two buttons that is the same as
             // toggling. GamePadFocus starts at 0, so the first push gives 1.
             if (Input.GetAxis("Horizontal") > 0.5f && !PausePressed || (Input.GetAxis("Horizontal") < -0.5f && !PausePressed))
@@ -460,31 +448,31 @@ public class MainCamera : MonoBehaviour
             {
                 // The focused button is marked by shifting it 10 pixels right. The matrix is reset
                 // straight after each button so the offset does not carry over.
-                GUI.matrix = Matrix4x4.TRS(new Vector3(10f, 0f, 0f), Quaternion.identity, new Vector3(1f, 1f, 1f));
+                GUI.matrix = Matrix4x4.TRS(new Vector3(10f, 0f, 0f), Quaternion.identity, Vector3.one);
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.5f - 170f, (float)Screen.height * 0.5f, 160f, 75f), "Yes"))
+            if (GUI.Button(new Rect(Screen.width * 0.5f - 170f, Screen.height * 0.5f, 160f, 75f), "Yes"))
             {
                 Debug.Log("App Ended");
                 Application.LoadLevel("AppEndScene");
             }
-            GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(1f, 1f, 1f));
+            GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
             // AcceptButton confirms the gamepad focus separately from mouse or touch clicks on the
             // buttons.
-            if (GVariables.AcceptButton == flag && GamePadFocus == 1)
+            if (GVariables.AcceptButton && GamePadFocus == 1)
             {
                 Debug.Log("App Ended");
                 Application.LoadLevel("AppEndScene");
             }
             if (GamePadFocus == 2)
             {
-                GUI.matrix = Matrix4x4.TRS(new Vector3(10f, 0f, 0f), Quaternion.identity, new Vector3(1f, 1f, 1f));
+                GUI.matrix = Matrix4x4.TRS(new Vector3(10f, 0f, 0f), Quaternion.identity, Vector3.one);
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.5f + 10f, (float)Screen.height * 0.5f, 160f, 75f), "No"))
+            if (GUI.Button(new Rect(Screen.width * 0.5f + 10f, Screen.height * 0.5f, 160f, 75f), "No"))
             {
                 ExitMenu = false;
             }
-            GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(1f, 1f, 1f));
-            if (GVariables.AcceptButton == flag && GamePadFocus == 2)
+            GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
+            if (GVariables.AcceptButton && GamePadFocus == 2)
             {
                 ExitMenu = false;
             }
@@ -493,11 +481,11 @@ public class MainCamera : MonoBehaviour
                 PausePressed = false;
             }
         }
-        if (GVariables.Lang == 2 && ExitMenu == flag)
+        if (GVariables.Lang == 2 && ExitMenu)
         {
             GUI.skin = MySkin2;
-            GUI.Box(new Rect((float)Screen.width * 0.5f - 220f, (float)Screen.height * 0.5f + 115f, 440f, -230f), string.Empty);
-            GUI.Label(new Rect((float)Screen.width * 0.5f - 150f, (float)Screen.height * 0.5f - 150f, 300f, 200f), "당신은 게임을 나가고 싶은가?");
+            GUI.Box(new Rect(Screen.width * 0.5f - 220f, Screen.height * 0.5f + 115f, 440f, -230f), string.Empty);
+            GUI.Label(new Rect(Screen.width * 0.5f - 150f, Screen.height * 0.5f - 150f, 300f, 200f), "당신은 게임을 나가고 싶은가?");
             if (Input.GetAxis("Horizontal") > 0.5f && !PausePressed || (Input.GetAxis("Horizontal") < -0.5f && !PausePressed))
             {
                 GamePadFocus++;
@@ -509,29 +497,29 @@ public class MainCamera : MonoBehaviour
             }
             if (GamePadFocus == 1)
             {
-                GUI.matrix = Matrix4x4.TRS(new Vector3(10f, 0f, 0f), Quaternion.identity, new Vector3(1f, 1f, 1f));
+                GUI.matrix = Matrix4x4.TRS(new Vector3(10f, 0f, 0f), Quaternion.identity, Vector3.one);
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.5f - 170f, (float)Screen.height * 0.5f, 160f, 75f), "그렇습니다"))
+            if (GUI.Button(new Rect(Screen.width * 0.5f - 170f, Screen.height * 0.5f, 160f, 75f), "그렇습니다"))
             {
                 Debug.Log("App Ended");
                 Application.LoadLevel("AppEndScene");
             }
-            GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(1f, 1f, 1f));
-            if (GVariables.AcceptButton == flag && GamePadFocus == 1)
+            GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
+            if (GVariables.AcceptButton && GamePadFocus == 1)
             {
                 Debug.Log("App Ended");
                 Application.LoadLevel("AppEndScene");
             }
             if (GamePadFocus == 2)
             {
-                GUI.matrix = Matrix4x4.TRS(new Vector3(10f, 0f, 0f), Quaternion.identity, new Vector3(1f, 1f, 1f));
+                GUI.matrix = Matrix4x4.TRS(new Vector3(10f, 0f, 0f), Quaternion.identity, Vector3.one);
             }
-            if (GUI.Button(new Rect((float)Screen.width * 0.5f + 10f, (float)Screen.height * 0.5f, 160f, 75f), "아니다"))
+            if (GUI.Button(new Rect(Screen.width * 0.5f + 10f, Screen.height * 0.5f, 160f, 75f), "아니다"))
             {
                 ExitMenu = false;
             }
-            GUI.matrix = Matrix4x4.TRS(new Vector3(0f, 0f, 0f), Quaternion.identity, new Vector3(1f, 1f, 1f));
-            if (GVariables.AcceptButton == flag && GamePadFocus == 2)
+            GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
+            if (GVariables.AcceptButton && GamePadFocus == 2)
             {
                 ExitMenu = false;
             }
@@ -552,64 +540,58 @@ public class MainCamera : MonoBehaviour
         SaveGame();
         // CreditsNames is set to full scale here and collapsed on X further down in the same call,
         // so it ends up hidden.
-        GameObject.Find("CreditsNames").transform.localScale = new Vector3(1f, 1f, 1f);
+        GameObject.Find("CreditsNames").transform.localScale = Vector3.one;
         ShowRaces showRaces = (ShowRaces)GameObject.Find("SingleRaces").GetComponent("ShowRaces");
         showRaces.enable = false;
         ShowSettings showSettings = (ShowSettings)GameObject.Find("SettingsMenu").GetComponent("ShowSettings");
         showSettings.enable = false;
-        GameObject[] array = GameObject.FindGameObjectsWithTag("BikeParts");
-        GameObject[] array2 = array;
-        int i = 0;
-        for (int length = array2.Length; i < length; i++)
+        foreach (GameObject part in GameObject.FindGameObjectsWithTag("BikeParts"))
         {
-            array2[i].SendMessage("HideGlass", SendMessageOptions.DontRequireReceiver);
-            array2[i].SendMessage("HideEngine", SendMessageOptions.DontRequireReceiver);
+            part.SendMessage("HideGlass", SendMessageOptions.DontRequireReceiver);
+            part.SendMessage("HideEngine", SendMessageOptions.DontRequireReceiver);
         }
-        if ((bool)GameObject.Find("MultiplayerMenu"))
+        if (GameObject.Find("MultiplayerMenu"))
         {
             Destroy(GameObject.Find("MultiplayerMenu"));
         }
-        if ((bool)GameObject.Find("TrackMenu"))
+        if (GameObject.Find("TrackMenu"))
         {
             Destroy(GameObject.Find("TrackMenu"));
         }
-        if ((bool)GameObject.Find("TrackSettings"))
+        if (GameObject.Find("TrackSettings"))
         {
             Destroy(GameObject.Find("TrackSettings"));
         }
-        if ((bool)GameObject.Find("TunningMenu"))
+        if (GameObject.Find("TunningMenu"))
         {
             Destroy(GameObject.Find("TunningMenu"));
         }
-        if ((bool)GameObject.Find("GameType"))
+        if (GameObject.Find("GameType"))
         {
             Destroy(GameObject.Find("GameType"));
         }
         GameObject.Find("CreditsNames").transform.localScale = new Vector3(0f, 1f, 1f);
         LookAtObj = GameObject.Find("ViewPoint_Main").transform;
         // An existing MainMenu is reused rather than duplicated, then reattached to the camera.
-        GameObject gameObject = GameObject.Find("MainMenu");
-        if (!(bool)gameObject)
+        GameObject mainMenu = GameObject.Find("MainMenu");
+        if (!mainMenu)
         {
-            gameObject = Instantiate(Resources.Load("MainMenu")) as GameObject;
+            mainMenu = Instantiate(Resources.Load("MainMenu")) as GameObject;
         }
-        gameObject.transform.position = Camera.main.transform.position;
-        gameObject.transform.rotation = Camera.main.transform.rotation;
-        gameObject.transform.parent = Camera.main.transform;
-        gameObject.transform.localScale = new Vector3(1f, 1f, 1f);
-        gameObject.name = "MainMenu";
+        mainMenu.transform.position = Camera.main.transform.position;
+        mainMenu.transform.rotation = Camera.main.transform.rotation;
+        mainMenu.transform.parent = Camera.main.transform;
+        mainMenu.transform.localScale = Vector3.one;
+        mainMenu.name = "MainMenu";
         Camera.main.transform.animation.Stop();
         PhoneButtons phoneButtons = (PhoneButtons)GameObject.Find("ButtonManager").GetComponent("PhoneButtons");
         // Clears the last touched button so a stale touch does not act on the rebuilt menu.
         phoneButtons.LastTouchedObject = "empty";
         MainCamera mainCamera = (MainCamera)Camera.main.GetComponent("MainCamera");
         mainCamera.LookAtObj = GameObject.Find("ViewPoint_Main").transform;
-        GameObject[] array3 = GameObject.FindGameObjectsWithTag("Texts");
-        int j = 0;
-        GameObject[] array4 = array3;
-        for (int length2 = array4.Length; j < length2; j++)
+        foreach (GameObject text in GameObject.FindGameObjectsWithTag("Texts"))
         {
-            array4[j].SendMessage("HideText", SendMessageOptions.DontRequireReceiver);
+            text.SendMessage("HideText", SendMessageOptions.DontRequireReceiver);
         }
     }
 
@@ -635,9 +617,9 @@ public class MainCamera : MonoBehaviour
         PlayerPrefs.SetInt("Visibility", GVariables.Visibility);
         PlayerPrefs.SetInt("Vibrations", GVariables.Vibrations);
         // Bools are stored as 1 or 0, since PlayerPrefs has no bool type.
-        PlayerPrefs.SetInt("Particles", 1 * ((!GVariables.Particles) ? 0 : 1));
-        PlayerPrefs.SetInt("Environment", 1 * ((!GVariables.Environment) ? 0 : 1));
-        PlayerPrefs.SetInt("Gyro", 1 * ((!GVariables.Gyro) ? 0 : 1));
+        PlayerPrefs.SetInt("Particles", GVariables.Particles ? 1 : 0);
+        PlayerPrefs.SetInt("Environment", GVariables.Environment ? 1 : 0);
+        PlayerPrefs.SetInt("Gyro", GVariables.Gyro ? 1 : 0);
         PlayerPrefs.SetInt("Volume", GVariables.Volume);
         PlayerPrefs.SetInt("Quality", GVariables.Quality);
         PlayerPrefs.SetInt("SelectedTrack", GVariables.SelectedTrack);
@@ -653,7 +635,7 @@ public class MainCamera : MonoBehaviour
         PlayerPrefs.SetInt("GlassType", GVariables.GlassType);
         PlayerPrefs.SetInt("TrackUnlocked", GVariables.TrackUnlocked);
         PlayerPrefs.SetInt("PlayedTimes", GVariables.PlayedTimes);
-        PlayerPrefs.SetInt("mpWelcome", 1 * ((!GVariables.mpWelcome) ? 0 : 1));
+        PlayerPrefs.SetInt("mpWelcome", GVariables.mpWelcome ? 1 : 0);
         PlayerPrefs.SetInt("ColorRed", GVariables.ColorRed);
         PlayerPrefs.SetInt("ColorGreen", GVariables.ColorGreen);
         PlayerPrefs.SetInt("ColorBlue", GVariables.ColorBlue);

@@ -29,7 +29,12 @@ namespace UnityEngine
 			this.z = z;
 		}
 
-		internal static Vector3 one
+		public static Vector3 zero
+		{
+			get { return new Vector3 (0, 0, 0); }
+		}
+
+		public static Vector3 one
 		{
 			get { return new Vector3 (1, 1, 1); }
 		}
