@@ -209,7 +209,6 @@ public class ButtonScript : MonoBehaviour
     
 	public virtual void Update()
 	{
-		bool active = true;
 		// Resets the pose each frame unless a touch is holding the button down.
 		if (!this.Touched) {
 			this.transform.localPosition = this.origPosition;
@@ -226,7 +225,7 @@ public class ButtonScript : MonoBehaviour
 					this.transform.localPosition = position;
 				}
 				// JoyBtnDown makes a held accept button fire only once, until it is released.
-				if (this.GVariables.AcceptButton == active && !this.JoyBtnDown) {
+				if (this.GVariables.AcceptButton && !this.JoyBtnDown) {
 					string script = this.BScript;
 					if (script == String.Empty) {
 						script = this.BScriptOnDown;
@@ -247,7 +246,7 @@ public class ButtonScript : MonoBehaviour
 			}
 			// A button with index -10 responds to accept whatever the selection is, once until
 			// accept is released.
-			if (this.GVariables.AcceptButton == active && this.BTNindex == -10 && !this.JoyBtnDown) {
+			if (this.GVariables.AcceptButton && this.BTNindex == -10 && !this.JoyBtnDown) {
 				this.gameObject.AddComponent(this.BScript);
 				this.JoyBtnDown = true;
 			}

@@ -31,9 +31,8 @@ public class Disconnect : MonoBehaviour
 	
 	public virtual void Update()
 	{
-		bool active = true;
 		// The pressed flag acts on the edge only, so holding the input toggles once.
-		if (this.thisButton.tapCount > 0 || Input.GetButton("Back") || this.GV.BackButton == active || Input.GetKeyDown(KeyCode.Menu)) {
+		if (this.thisButton.tapCount > 0 || Input.GetButton("Back") || this.GV.BackButton || Input.GetKeyDown(KeyCode.Menu)) {
 			if (!this.pressed) {
 				this.pressed = true;
 				if (!this.GV.SinglePlayer) {
@@ -60,8 +59,7 @@ public class Disconnect : MonoBehaviour
 	
 	public virtual void OnGUI()
 	{
-		bool active = true;
-		if (this.PauseMenu == active) {
+		if (this.PauseMenu) {
 			if (this.GV.Lang == 1) {
 				GUI.Box(new Rect(0, 0, Screen.width, Screen.height), this.BlackT);
 				GUI.skin = this.MySkin;
@@ -86,7 +84,7 @@ public class Disconnect : MonoBehaviour
 					this.PauseMenu = false;
 				}
 				GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(1, 1, 1));
-				if (this.GV.AcceptButton == active && this.GamePadFocus == 1) {
+				if (this.GV.AcceptButton && this.GamePadFocus == 1) {
 					Time.timeScale = 0.75f;
 					this.PauseMenu = false;
 				}
@@ -106,7 +104,7 @@ public class Disconnect : MonoBehaviour
 				if (!(Input.GetAxis("Vertical") >= 0.5f) && !(Input.GetAxis("Vertical") <= -0.5f)) {
 					this.PausePressed = false;
 				}
-				if (this.GV.AcceptButton == active && this.GamePadFocus == 2) {
+				if (this.GV.AcceptButton && this.GamePadFocus == 2) {
 					Time.timeScale = 0.75f;
 					Network.Disconnect();
 					if (Application.loadedLevelName == "GenerateTrack") {
@@ -136,7 +134,7 @@ public class Disconnect : MonoBehaviour
 					this.PauseMenu = false;
 				}
 				GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(1, 1, 1));
-				if (this.GV.AcceptButton == active && this.GamePadFocus == 1) {
+				if (this.GV.AcceptButton && this.GamePadFocus == 1) {
 					Time.timeScale = 0.75f;
 					this.PauseMenu = false;
 				}
@@ -154,7 +152,7 @@ public class Disconnect : MonoBehaviour
 				if (!(Input.GetAxis("Vertical") >= 0.5f) && !(Input.GetAxis("Vertical") <= -0.5f)) {
 					this.PausePressed = false;
 				}
-				if (this.GV.AcceptButton == active && this.GamePadFocus == 2) {
+				if (this.GV.AcceptButton && this.GamePadFocus == 2) {
 					Time.timeScale = 0.75f;
 					Network.Disconnect();
 					if (Application.loadedLevelName == "GenerateTrack") {

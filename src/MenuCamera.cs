@@ -48,11 +48,10 @@ public class MenuCamera : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		TrackC = (CurveHolder) GameObject.Find("TrackCurve").GetComponent("CurveHolder");
 		// Waits until the track curves are ready and at least one second of level time has passed,
 		// so an early key press cannot start the race.
-		if (TrackC.CurvesReady == flag && !(Time.timeSinceLevelLoad <= 1))
+		if (TrackC.CurvesReady && !(Time.timeSinceLevelLoad <= 1))
 			if (!gameObject.animation.isPlaying || Input.anyKey)
 			{
 				this.LJGUI.enabled = true;

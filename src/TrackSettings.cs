@@ -43,7 +43,6 @@ public class TrackSettings : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void OnGUI()
     {
-        bool ok = true;
         if (this.GlobalVariables.Lang == 1)
         {
             UnityEngine.GUI.skin = this.MySkin;
@@ -93,7 +92,7 @@ public class TrackSettings : UnityEngine.MonoBehaviour
             UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(this.GUItransform, UnityEngine.Quaternion.identity, this.GUIscale);
             // The controller toggle runs after the GUI toggle, so its flip lands next frame
             // through Rev.
-            if (this.GlobalVariables.JoySelection == 50 && this.GlobalVariables.AcceptButton == ok && !this.pressedBTN)
+            if (this.GlobalVariables.JoySelection == 50 && this.GlobalVariables.AcceptButton && !this.pressedBTN)
             {
                 this.GlobalVariables.Reversed = !this.GlobalVariables.Reversed;
                 this.Rev = this.GlobalVariables.Reversed;
@@ -108,7 +107,7 @@ public class TrackSettings : UnityEngine.MonoBehaviour
             this.Out = UnityEngine.GUI.Toggle(new UnityEngine.Rect((UnityEngine.Screen.width * 0.5f) + 100, (UnityEngine.Screen.height * 0.5f) - 45, 40, 30), this.Out, string.Empty);
             this.GlobalVariables.Outside = this.Out;
             UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(this.GUItransform, UnityEngine.Quaternion.identity, this.GUIscale);
-            if (this.GlobalVariables.JoySelection == 51 && this.GlobalVariables.AcceptButton == ok && !this.pressedBTN)
+            if (this.GlobalVariables.JoySelection == 51 && this.GlobalVariables.AcceptButton && !this.pressedBTN)
             {
                 this.GlobalVariables.Outside = !this.GlobalVariables.Outside;
                 this.Out = this.GlobalVariables.Outside;
@@ -123,7 +122,7 @@ public class TrackSettings : UnityEngine.MonoBehaviour
             this.HC = UnityEngine.GUI.Toggle(new UnityEngine.Rect((UnityEngine.Screen.width * 0.5f) + 100, (UnityEngine.Screen.height * 0.5f) - 5, 40, 30), this.HC, string.Empty);
             this.GlobalVariables.HardCoreMode = this.HC;
             UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(this.GUItransform, UnityEngine.Quaternion.identity, this.GUIscale);
-            if (this.GlobalVariables.JoySelection == 52 && this.GlobalVariables.AcceptButton == ok && !this.pressedBTN)
+            if (this.GlobalVariables.JoySelection == 52 && this.GlobalVariables.AcceptButton && !this.pressedBTN)
             {
                 this.GlobalVariables.HardCoreMode = !this.GlobalVariables.HardCoreMode;
                 this.HC = this.GlobalVariables.HardCoreMode;
@@ -151,7 +150,7 @@ public class TrackSettings : UnityEngine.MonoBehaviour
             }
 
             UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(this.GUItransform, UnityEngine.Quaternion.identity, this.GUIscale);
-            if (this.GlobalVariables.JoySelection == 53 && this.GlobalVariables.AcceptButton == ok && !this.pressedBTN)
+            if (this.GlobalVariables.JoySelection == 53 && this.GlobalVariables.AcceptButton && !this.pressedBTN)
             {
                 UnityEngine.GameObject MultiplayerMenu = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("MultiplayerMenu"));
                 MultiplayerMenu.transform.position = UnityEngine.Camera.main.transform.position;
@@ -201,7 +200,7 @@ public class TrackSettings : UnityEngine.MonoBehaviour
             this.Rev = UnityEngine.GUI.Toggle(new UnityEngine.Rect((UnityEngine.Screen.width * 0.5f) + 100, (UnityEngine.Screen.height * 0.5f) - 85, 40, 30), this.Rev, string.Empty);
             this.GlobalVariables.Reversed = this.Rev;
             UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(this.GUItransform, UnityEngine.Quaternion.identity, this.GUIscale);
-            if (this.GlobalVariables.JoySelection == 50 && this.GlobalVariables.AcceptButton == ok && !this.pressedBTN)
+            if (this.GlobalVariables.JoySelection == 50 && this.GlobalVariables.AcceptButton && !this.pressedBTN)
             {
                 this.GlobalVariables.Reversed = !this.GlobalVariables.Reversed;
                 this.Rev = this.GlobalVariables.Reversed;
@@ -216,7 +215,7 @@ public class TrackSettings : UnityEngine.MonoBehaviour
             this.Out = UnityEngine.GUI.Toggle(new UnityEngine.Rect((UnityEngine.Screen.width * 0.5f) + 100, (UnityEngine.Screen.height * 0.5f) - 45, 40, 30), this.Out, string.Empty);
             this.GlobalVariables.Outside = this.Out;
             UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(this.GUItransform, UnityEngine.Quaternion.identity, this.GUIscale);
-            if (this.GlobalVariables.JoySelection == 51 && this.GlobalVariables.AcceptButton == ok && !this.pressedBTN)
+            if (this.GlobalVariables.JoySelection == 51 && this.GlobalVariables.AcceptButton && !this.pressedBTN)
             {
                 this.GlobalVariables.Outside = !this.GlobalVariables.Outside;
                 this.Out = this.GlobalVariables.Outside;
@@ -231,7 +230,7 @@ public class TrackSettings : UnityEngine.MonoBehaviour
             this.HC = UnityEngine.GUI.Toggle(new UnityEngine.Rect((UnityEngine.Screen.width * 0.5f) + 100, (UnityEngine.Screen.height * 0.5f) - 5, 40, 30), this.HC, string.Empty);
             this.GlobalVariables.HardCoreMode = this.HC;
             UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(this.GUItransform, UnityEngine.Quaternion.identity, this.GUIscale);
-            if (this.GlobalVariables.JoySelection == 52 && this.GlobalVariables.AcceptButton == ok && !this.pressedBTN)
+            if (this.GlobalVariables.JoySelection == 52 && this.GlobalVariables.AcceptButton && !this.pressedBTN)
             {
                 this.GlobalVariables.HardCoreMode = !this.GlobalVariables.HardCoreMode;
                 this.HC = this.GlobalVariables.HardCoreMode;
@@ -255,7 +254,7 @@ public class TrackSettings : UnityEngine.MonoBehaviour
             }
 
             UnityEngine.GUI.matrix = UnityEngine.Matrix4x4.TRS(this.GUItransform, UnityEngine.Quaternion.identity, this.GUIscale);
-            if (this.GlobalVariables.JoySelection == 53 && this.GlobalVariables.AcceptButton == ok && !this.pressedBTN)
+            if (this.GlobalVariables.JoySelection == 53 && this.GlobalVariables.AcceptButton && !this.pressedBTN)
             {
                 UnityEngine.GameObject MultiplayerMenu = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("MultiplayerMenu"));
                 MultiplayerMenu.transform.position = UnityEngine.Camera.main.transform.position;

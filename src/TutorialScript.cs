@@ -103,7 +103,6 @@ public class TutorialScript : MonoBehaviour
 
 	public virtual void OnGUI()
 	{
-		bool check = true;
 		// Lang 1 draws English and Lang 2 draws Korean. Any other value draws nothing and leaves
 		// timeScale untouched.
 		if (GV.Lang == 1)
@@ -142,7 +141,7 @@ public class TutorialScript : MonoBehaviour
 					Time.timeScale = 0.75f;
 				}
 				// The external accept flag confirms the dialog the same way the button does.
-				if (GV.AcceptButton == check)
+				if (GV.AcceptButton)
 				{
 					MessageNow++;
 					Time.timeScale = 0.75f;
@@ -159,7 +158,7 @@ public class TutorialScript : MonoBehaviour
 					MessageNow++;
 					Time.timeScale = 0.75f;
 				}
-				if (GV.AcceptButton == check)
+				if (GV.AcceptButton)
 				{
 					MessageNow++;
 					Time.timeScale = 0.75f;
@@ -176,7 +175,7 @@ public class TutorialScript : MonoBehaviour
 					MessageNow++;
 					Time.timeScale = 0.75f;
 				}
-				if (GV.AcceptButton == check)
+				if (GV.AcceptButton)
 				{
 					MessageNow++;
 					Time.timeScale = 0.75f;
@@ -193,7 +192,7 @@ public class TutorialScript : MonoBehaviour
 					MessageNow++;
 					Time.timeScale = 0.75f;
 				}
-				if (GV.AcceptButton == check)
+				if (GV.AcceptButton)
 				{
 					MessageNow++;
 					Time.timeScale = 0.75f;
@@ -231,7 +230,7 @@ public class TutorialScript : MonoBehaviour
 					MessageNow++;
 					Time.timeScale = 0.75f;
 				}
-				if (GV.AcceptButton == check)
+				if (GV.AcceptButton)
 				{
 					MessageNow++;
 					Time.timeScale = 0.75f;
@@ -248,7 +247,7 @@ public class TutorialScript : MonoBehaviour
 					MessageNow++;
 					Time.timeScale = 0.75f;
 				}
-				if (GV.AcceptButton == check)
+				if (GV.AcceptButton)
 				{
 					MessageNow++;
 					Time.timeScale = 0.75f;
@@ -265,7 +264,7 @@ public class TutorialScript : MonoBehaviour
 					MessageNow++;
 					Time.timeScale = 0.75f;
 				}
-				if (GV.AcceptButton == check)
+				if (GV.AcceptButton)
 				{
 					MessageNow++;
 					Time.timeScale = 0.75f;
@@ -282,7 +281,7 @@ public class TutorialScript : MonoBehaviour
 					MessageNow++;
 					Time.timeScale = 0.75f;
 				}
-				if (GV.AcceptButton == check)
+				if (GV.AcceptButton)
 				{
 					MessageNow++;
 					Time.timeScale = 0.75f;
