@@ -5,7 +5,7 @@ using UnityEngine;
 using UnityScript.Lang;
 
 [Serializable]
-public class StatLoader : global::UnityEngine.MonoBehaviour
+public class StatLoader : MonoBehaviour
 {
     public StatLoader()
     {
@@ -13,115 +13,115 @@ public class StatLoader : global::UnityEngine.MonoBehaviour
 
     /// <summary>
     /// Runs as a coroutine because Unity accepts an IEnumerator from Start. It fills the four
-    /// TextMesh labels of each of the 24 track/class panels from the RaceStats record fields.
+    /// TextMesh labels of each of the 18 track/class panels from the RaceStats record fields.
     /// Labels are written only when GV.Lang is 1 or 2. For any other value, every label keeps the
     /// text it has in the scene.
     /// </summary>
-    public virtual global::System.Collections.IEnumerator Start()
+    public virtual System.Collections.IEnumerator Start()
     {
         // Six yields of null delay the rest of the method by six frames. The RaceStats lookup and
         // every read of its fields therefore happen after other objects have had those frames to
         // run their own Start and Update. If these yields are removed, the lookup runs on the
         // first frame.
-        yield return (object)null;
-        yield return (object)null;
-        yield return (object)null;
-        yield return (object)null;
-        yield return (object)null;
-        yield return (object)null;
+        yield return null;
+        yield return null;
+        yield return null;
+        yield return null;
+        yield return null;
+        yield return null;
         // When no object named RaceStats exists, the coroutine ends here and nothing below runs,
         // so all panels keep their scene text. GameObject.Find is called again on the next line,
         // so the object must still exist at that point.
-        if (!UnityEngine.GameObject.Find((string)"RaceStats")) yield break;
+        if (!GameObject.Find("RaceStats")) yield break;
         // The component is fetched by its string name and cast, so the object must carry a
         // component named exactly RaceStats. Renaming that class breaks this lookup at run time,
         // not at compile time.
-        global::RaceStats RS = (global::RaceStats)UnityEngine.GameObject.Find((string)"RaceStats").GetComponent((string)"RaceStats");
+        RaceStats RS = (RaceStats)GameObject.Find("RaceStats").GetComponent("RaceStats");
         // Unlike RaceStats, GlobalGameVariables is not checked before use. It must be present in
         // the scene with a GlobalVariables component, or this line throws and the coroutine stops
         // before any label is set.
-        global::GlobalVariables GV = (global::GlobalVariables)UnityEngine.GameObject.Find((string)"GlobalGameVariables").GetComponent((string)"GlobalVariables");
+        GlobalVariables GV = (GlobalVariables)GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables");
         // Each panel is found by the name of a scene object, and then its child transforms named
         // Best, Place, Clean and Speed are looked up. Every one of these objects and children must
         // exist and carry a TextMesh. A single missing name throws here and leaves all panels
         // unfilled, because every lookup runs before any text is written.
-        global::UnityEngine.TextMesh CQ_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_Q").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CQ_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_Q").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CQ_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_Q").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CQ_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_Q").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        TextMesh CQ_Best = (TextMesh)GameObject.Find("City_Q").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh CQ_Place = (TextMesh)GameObject.Find("City_Q").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh CQ_Clean = (TextMesh)GameObject.Find("City_Q").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh CQ_Speed = (TextMesh)GameObject.Find("City_Q").transform.Find("Speed").GetComponent(typeof(TextMesh));
         // Panel object names follow a track prefix plus a class suffix of _Q, _S or _F. The local
         // variable names follow the same prefix letters that the RaceStats fields use, so CS_Best
         // here pairs with RS.CS_Best below.
-        global::UnityEngine.TextMesh CS_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_S").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CS_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_S").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CS_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_S").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CS_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_S").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CF_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_F").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CF_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_F").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CF_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_F").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CF_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"City_F").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh SQ_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_Q").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh SQ_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_Q").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh SQ_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_Q").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh SQ_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_Q").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh SS_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_S").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh SS_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_S").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh SS_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_S").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh SS_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_S").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh SF_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_F").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh SF_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_F").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh SF_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_F").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh SF_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Space_F").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh WQ_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_Q").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh WQ_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_Q").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh WQ_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_Q").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh WQ_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_Q").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh WS_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_S").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh WS_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_S").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh WS_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_S").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh WS_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_S").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh WF_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_F").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh WF_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_F").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh WF_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_F").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh WF_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Water_F").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh IQ_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_Q").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh IQ_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_Q").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh IQ_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_Q").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh IQ_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_Q").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh IS_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_S").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh IS_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_S").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh IS_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_S").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh IS_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_S").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh IF_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_F").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh IF_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_F").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh IF_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_F").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh IF_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Ice_F").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh JQ_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_Q").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh JQ_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_Q").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh JQ_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_Q").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh JQ_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_Q").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh JS_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_S").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh JS_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_S").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh JS_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_S").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh JS_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_S").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh JF_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_F").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh JF_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_F").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh JF_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_F").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh JF_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Jungle_F").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        TextMesh CS_Best = (TextMesh)GameObject.Find("City_S").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh CS_Place = (TextMesh)GameObject.Find("City_S").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh CS_Clean = (TextMesh)GameObject.Find("City_S").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh CS_Speed = (TextMesh)GameObject.Find("City_S").transform.Find("Speed").GetComponent(typeof(TextMesh));
+        TextMesh CF_Best = (TextMesh)GameObject.Find("City_F").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh CF_Place = (TextMesh)GameObject.Find("City_F").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh CF_Clean = (TextMesh)GameObject.Find("City_F").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh CF_Speed = (TextMesh)GameObject.Find("City_F").transform.Find("Speed").GetComponent(typeof(TextMesh));
+        TextMesh SQ_Best = (TextMesh)GameObject.Find("Space_Q").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh SQ_Place = (TextMesh)GameObject.Find("Space_Q").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh SQ_Clean = (TextMesh)GameObject.Find("Space_Q").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh SQ_Speed = (TextMesh)GameObject.Find("Space_Q").transform.Find("Speed").GetComponent(typeof(TextMesh));
+        TextMesh SS_Best = (TextMesh)GameObject.Find("Space_S").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh SS_Place = (TextMesh)GameObject.Find("Space_S").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh SS_Clean = (TextMesh)GameObject.Find("Space_S").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh SS_Speed = (TextMesh)GameObject.Find("Space_S").transform.Find("Speed").GetComponent(typeof(TextMesh));
+        TextMesh SF_Best = (TextMesh)GameObject.Find("Space_F").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh SF_Place = (TextMesh)GameObject.Find("Space_F").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh SF_Clean = (TextMesh)GameObject.Find("Space_F").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh SF_Speed = (TextMesh)GameObject.Find("Space_F").transform.Find("Speed").GetComponent(typeof(TextMesh));
+        TextMesh WQ_Best = (TextMesh)GameObject.Find("Water_Q").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh WQ_Place = (TextMesh)GameObject.Find("Water_Q").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh WQ_Clean = (TextMesh)GameObject.Find("Water_Q").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh WQ_Speed = (TextMesh)GameObject.Find("Water_Q").transform.Find("Speed").GetComponent(typeof(TextMesh));
+        TextMesh WS_Best = (TextMesh)GameObject.Find("Water_S").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh WS_Place = (TextMesh)GameObject.Find("Water_S").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh WS_Clean = (TextMesh)GameObject.Find("Water_S").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh WS_Speed = (TextMesh)GameObject.Find("Water_S").transform.Find("Speed").GetComponent(typeof(TextMesh));
+        TextMesh WF_Best = (TextMesh)GameObject.Find("Water_F").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh WF_Place = (TextMesh)GameObject.Find("Water_F").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh WF_Clean = (TextMesh)GameObject.Find("Water_F").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh WF_Speed = (TextMesh)GameObject.Find("Water_F").transform.Find("Speed").GetComponent(typeof(TextMesh));
+        TextMesh IQ_Best = (TextMesh)GameObject.Find("Ice_Q").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh IQ_Place = (TextMesh)GameObject.Find("Ice_Q").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh IQ_Clean = (TextMesh)GameObject.Find("Ice_Q").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh IQ_Speed = (TextMesh)GameObject.Find("Ice_Q").transform.Find("Speed").GetComponent(typeof(TextMesh));
+        TextMesh IS_Best = (TextMesh)GameObject.Find("Ice_S").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh IS_Place = (TextMesh)GameObject.Find("Ice_S").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh IS_Clean = (TextMesh)GameObject.Find("Ice_S").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh IS_Speed = (TextMesh)GameObject.Find("Ice_S").transform.Find("Speed").GetComponent(typeof(TextMesh));
+        TextMesh IF_Best = (TextMesh)GameObject.Find("Ice_F").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh IF_Place = (TextMesh)GameObject.Find("Ice_F").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh IF_Clean = (TextMesh)GameObject.Find("Ice_F").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh IF_Speed = (TextMesh)GameObject.Find("Ice_F").transform.Find("Speed").GetComponent(typeof(TextMesh));
+        TextMesh JQ_Best = (TextMesh)GameObject.Find("Jungle_Q").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh JQ_Place = (TextMesh)GameObject.Find("Jungle_Q").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh JQ_Clean = (TextMesh)GameObject.Find("Jungle_Q").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh JQ_Speed = (TextMesh)GameObject.Find("Jungle_Q").transform.Find("Speed").GetComponent(typeof(TextMesh));
+        TextMesh JS_Best = (TextMesh)GameObject.Find("Jungle_S").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh JS_Place = (TextMesh)GameObject.Find("Jungle_S").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh JS_Clean = (TextMesh)GameObject.Find("Jungle_S").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh JS_Speed = (TextMesh)GameObject.Find("Jungle_S").transform.Find("Speed").GetComponent(typeof(TextMesh));
+        TextMesh JF_Best = (TextMesh)GameObject.Find("Jungle_F").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh JF_Place = (TextMesh)GameObject.Find("Jungle_F").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh JF_Clean = (TextMesh)GameObject.Find("Jungle_F").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh JF_Speed = (TextMesh)GameObject.Find("Jungle_F").transform.Find("Speed").GetComponent(typeof(TextMesh));
         // This prefix is Co, not C, so that it does not collide with the City_ locals and
         // RaceStats fields that already use C.
-        global::UnityEngine.TextMesh CoQ_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_Q").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CoQ_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_Q").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CoQ_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_Q").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CoQ_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_Q").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CoS_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_S").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CoS_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_S").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CoS_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_S").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CoS_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_S").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CoF_Best = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_F").transform.Find((string)"Best")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CoF_Place = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_F").transform.Find((string)"Place")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CoF_Clean = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_F").transform.Find((string)"Clean")).GetComponent(typeof(global::UnityEngine.TextMesh));
-        global::UnityEngine.TextMesh CoF_Speed = (global::UnityEngine.TextMesh)((global::UnityEngine.Component)UnityEngine.GameObject.Find((string)"Collos_F").transform.Find((string)"Speed")).GetComponent(typeof(global::UnityEngine.TextMesh));
+        TextMesh CoQ_Best = (TextMesh)GameObject.Find("Collos_Q").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh CoQ_Place = (TextMesh)GameObject.Find("Collos_Q").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh CoQ_Clean = (TextMesh)GameObject.Find("Collos_Q").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh CoQ_Speed = (TextMesh)GameObject.Find("Collos_Q").transform.Find("Speed").GetComponent(typeof(TextMesh));
+        TextMesh CoS_Best = (TextMesh)GameObject.Find("Collos_S").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh CoS_Place = (TextMesh)GameObject.Find("Collos_S").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh CoS_Clean = (TextMesh)GameObject.Find("Collos_S").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh CoS_Speed = (TextMesh)GameObject.Find("Collos_S").transform.Find("Speed").GetComponent(typeof(TextMesh));
+        TextMesh CoF_Best = (TextMesh)GameObject.Find("Collos_F").transform.Find("Best").GetComponent(typeof(TextMesh));
+        TextMesh CoF_Place = (TextMesh)GameObject.Find("Collos_F").transform.Find("Place").GetComponent(typeof(TextMesh));
+        TextMesh CoF_Clean = (TextMesh)GameObject.Find("Collos_F").transform.Find("Clean").GetComponent(typeof(TextMesh));
+        TextMesh CoF_Speed = (TextMesh)GameObject.Find("Collos_F").transform.Find("Speed").GetComponent(typeof(TextMesh));
         // Lang 1 writes English labels with the record values exactly as RaceStats holds them,
         // including any "Not Performed", "Yes" or "N/A" text.
         if (GV.Lang == 1)
