@@ -12,10 +12,9 @@ public class BlueColor : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		GameObject[] bikeParts = GameObject.FindGameObjectsWithTag("BikeParts");
+		GameObject[] parts = GameObject.FindGameObjectsWithTag("BikeParts");
 
 		int partIndex = 0;
-		GameObject[] parts = bikeParts;
 		for (int partCount = parts.Length; partIndex < partCount; partIndex++) {
 			int materialIndex = 0;
 			// Reading renderer.materials gives per-renderer instances, which is why the names
@@ -49,10 +48,9 @@ public class GreenColor : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		GameObject[] bikeParts = GameObject.FindGameObjectsWithTag("BikeParts");
+		GameObject[] parts = GameObject.FindGameObjectsWithTag("BikeParts");
 
 		int partIndex = 0;
-		GameObject[] parts = bikeParts;
 		for (int partCount = parts.Length; partIndex < partCount; partIndex++) {
 			int materialIndex = 0;
 			Material[] materials = parts[partIndex].renderer.materials;
@@ -83,10 +81,9 @@ public class RedColor : MonoBehaviour
 	
 	public virtual void Start()
 	{
-		GameObject[] bikeParts = GameObject.FindGameObjectsWithTag("BikeParts");
+		GameObject[] parts = GameObject.FindGameObjectsWithTag("BikeParts");
 
 		int partIndex = 0;
-		GameObject[] parts = bikeParts;
 		for (int partCount = parts.Length; partIndex < partCount; partIndex++) {
 			int materialIndex = 0;
 			Material[] materials = parts[partIndex].renderer.materials;

@@ -34,7 +34,7 @@ public class Cooling1 : UnityEngine.MonoBehaviour
         this.GlobalVariables.WingsTypeUpgrade = this.GlobalVariables.WingsType;
         this.GlobalVariables.StabilizerTypeUpgrade = this.GlobalVariables.StabilizerType;
         this.GlobalVariables.GlassTypeUpgrade = this.GlobalVariables.GlassType;
-        UnityEngine.TextMesh CS = (UnityEngine.TextMesh)UnityEngine.GameObject.Find("Cost_Show").transform.GetComponent("TextMesh");
+        UnityEngine.TextMesh costText = (UnityEngine.TextMesh)UnityEngine.GameObject.Find("Cost_Show").transform.GetComponent("TextMesh");
         this.GlobalVariables.Cost = 0;
         // Cooling tops out at 3. At the cap, Cost stays 0 and the preview level equals the current
         // one, so the loop below is skipped.
@@ -43,11 +43,11 @@ public class Cooling1 : UnityEngine.MonoBehaviour
             this.GlobalVariables.CoolingTypeUpgrade = this.GlobalVariables.CoolingType + 1;
             // Price rises by 335 per level: going from 1 to 2 costs 500 + 2*335 = 1170.
             this.GlobalVariables.Cost = 500 + this.GlobalVariables.CoolingTypeUpgrade * 335;
-            UnityEngine.TextMesh CreS = (UnityEngine.TextMesh)UnityEngine.GameObject.Find("Credits_Show").transform.GetComponent("TextMesh");
-            CreS.text = string.Empty + this.GlobalVariables.Credits;
+            UnityEngine.TextMesh creditsText = (UnityEngine.TextMesh)UnityEngine.GameObject.Find("Credits_Show").transform.GetComponent("TextMesh");
+            creditsText.text = string.Empty + this.GlobalVariables.Credits;
         }
 
-        CS.text = string.Empty + this.GlobalVariables.Cost;
+        costText.text = string.Empty + this.GlobalVariables.Cost;
         UnityEngine.GameObject[] Parts = UnityEngine.GameObject.FindGameObjectsWithTag("BikeParts");
         foreach (UnityEngine.GameObject part in Parts)
         {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Boo.Lang.Runtime;
 using UnityEngine;
 
 [Serializable]
@@ -36,7 +35,7 @@ public class Neb1 : MonoBehaviour
         GlobalVariables.WingsTypeUpgrade = GlobalVariables.WingsType;
         GlobalVariables.StabilizerTypeUpgrade = GlobalVariables.StabilizerType;
         GlobalVariables.GlassTypeUpgrade = GlobalVariables.GlassType;
-        TextMesh CS = (TextMesh) GameObject.Find("Cost_Show").transform.GetComponent("TextMesh");
+        TextMesh costText = (TextMesh) GameObject.Find("Cost_Show").transform.GetComponent("TextMesh");
         GlobalVariables.Cost = 0;
         // 2 is treated as the top nose level: no increment and a cost of 0. From level 0 the next
         // part costs 200 + 1*210 = 410, and from level 1 it costs 200 + 2*210 = 620.
@@ -44,16 +43,15 @@ public class Neb1 : MonoBehaviour
         {
             GlobalVariables.NebTypeUpgrade = GlobalVariables.NebTypeUpgrade + 1;
             GlobalVariables.Cost = 200 + GlobalVariables.NebTypeUpgrade * 210;
-            TextMesh CreS = (TextMesh) GameObject.Find("Credits_Show").transform.GetComponent("TextMesh");
-            CreS.text = RuntimeServices.op_Addition(string.Empty, GlobalVariables.Credits);
+            TextMesh creditsText = (TextMesh) GameObject.Find("Credits_Show").transform.GetComponent("TextMesh");
+            creditsText.text = string.Empty + GlobalVariables.Credits;
         }
-        CS.text = RuntimeServices.op_Addition(string.Empty, GlobalVariables.Cost);
+        costText.text = string.Empty + GlobalVariables.Cost;
         GameObject[] Parts = GameObject.FindGameObjectsWithTag("BikeParts");
-        int i = 0;
-        for (int count = Parts.Length; i < count; i++)
+        foreach (GameObject part in Parts)
         {
-            Parts[i].SendMessage("HideGlass", SendMessageOptions.DontRequireReceiver);
-            Parts[i].SendMessage("HideEngine", SendMessageOptions.DontRequireReceiver);
+            part.SendMessage("HideGlass", SendMessageOptions.DontRequireReceiver);
+            part.SendMessage("HideEngine", SendMessageOptions.DontRequireReceiver);
         }
         // The loop ends only when another script sets NebType to NebTypeUpgrade, for example Neb2
         // or Neb3 after a purchase. At top level the two are already equal, so the loop is

@@ -20,21 +20,20 @@ public class Neb2 : MonoBehaviour
         gameObject.AddComponent("UpdateBike");
         // Any earlier Foc_Neb arrow is destroyed first, so only one focus marker exists at a time.
         GameObject foc = GameObject.Find("Foc_Neb");
-        if ((bool) foc) UnityEngine.Object.Destroy(foc);
-        GameObject logo2 = UnityEngine.Object.Instantiate(Resources.Load("ArrowFocus")) as GameObject;
-        logo2.name = "Foc_Neb";
-        logo2.transform.position = transform.position;
-        logo2.transform.rotation = transform.rotation;
+        if (foc) UnityEngine.Object.Destroy(foc);
+        GameObject arrow = UnityEngine.Object.Instantiate(Resources.Load("ArrowFocus")) as GameObject;
+        arrow.name = "Foc_Neb";
+        arrow.transform.position = transform.position;
+        arrow.transform.rotation = transform.rotation;
         // The arrow is turned 90 degrees about world up relative to this part's rotation. It is
         // parented to this part's parent, so it sits beside the part instead of under it.
-        logo2.transform.Rotate(Vector3.up * 90, Space.World);
-        logo2.transform.parent = transform.parent;
+        arrow.transform.Rotate(Vector3.up * 90, Space.World);
+        arrow.transform.parent = transform.parent;
         GameObject[] Parts = GameObject.FindGameObjectsWithTag("BikeParts");
-        int i = 0;
-        for (int count = Parts.Length; i < count; i++)
+        foreach (GameObject part in Parts)
         {
-            Parts[i].SendMessage("HideGlass", SendMessageOptions.DontRequireReceiver);
-            Parts[i].SendMessage("HideEngine", SendMessageOptions.DontRequireReceiver);
+            part.SendMessage("HideGlass", SendMessageOptions.DontRequireReceiver);
+            part.SendMessage("HideEngine", SendMessageOptions.DontRequireReceiver);
         }
     }
 
