@@ -43,10 +43,10 @@ public class GameMainMenuInit : MonoBehaviour
         aspectIndex = 1.666666f - Swidth / Sheight;
         // The menu is shifted along x in proportion to how far the aspect is from 5:3; for
         // 1920x1080 that is about +0.53 units.
-        float a = -aspectIndex * 4.75f;
+        float x = -aspectIndex * 4.75f;
         Vector3 temp = transform.localPosition;
-        temp.x = a;
-        Vector3 temp2 = transform.localPosition = temp;
+        temp.x = x;
+        transform.localPosition = temp;
     }
     
     public virtual void Main()

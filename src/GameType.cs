@@ -13,15 +13,14 @@ public class GameType : MonoBehaviour
     public virtual void Start()
     {
         MM = GameObject.Find("MainMenu");
-        GameObject say;
         Vector3 temp = MM.transform.localPosition;
         temp.z = MM.transform.localPosition.z - 20;
-        Vector3 temp2 = MM.transform.localPosition = temp;
-        say = (GameObject)Instantiate(Resources.Load("GameType"), Camera.main.transform.position, Camera.main.transform.rotation);
+        MM.transform.localPosition = temp;
+        GameObject gameType = (GameObject)Instantiate(Resources.Load("GameType"), Camera.main.transform.position, Camera.main.transform.rotation);
         // Parenting to the camera makes the new menu follow camera moves, and the name lets other
         // scripts find it by "GameType".
-        say.transform.parent = Camera.main.transform;
-        say.name = "GameType";
+        gameType.transform.parent = Camera.main.transform;
+        gameType.name = "GameType";
     }
 
     public virtual void Main()

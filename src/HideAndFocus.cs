@@ -23,7 +23,7 @@ public class HideAndFocus : MonoBehaviour
         this.MainCamera = (MainCamera)(Camera.main.GetComponent("MainCamera"));
         this.MainCamera.LookAtObj = transform;
         GameObject[] texts = GameObject.FindGameObjectsWithTag("Texts");
-        for (int i = 0, listu = texts.Length; i < listu; i++)
+        for (int i = 0; i < texts.Length; i++)
         {
             // DontRequireReceiver lets objects tagged "Texts" that have no ShowText handler ignore
             // the message without an error.
@@ -35,14 +35,14 @@ public class HideAndFocus : MonoBehaviour
     {
         // Both sides are compared as Unity objects, so a destroyed LookAtObj counts as null and
         // takes the else branch.
-        if ((UnityEngine.Object)this.MainCamera.LookAtObj == (UnityEngine.Object)transform)
+        if (this.MainCamera.LookAtObj == transform)
         {
             // While it has focus, the item is pushed 0.4 units right of where it started. Setting
             // this every frame keeps the offset fixed and stops it building up.
-            float a = InitPos.x + 0.4f;
+            float x = InitPos.x + 0.4f;
             Vector3 temp = transform.localPosition;
-            temp.x = a;
-            Vector3 temp2 = transform.localPosition = temp;
+            temp.x = x;
+            transform.localPosition = temp;
         }
         else
         {

@@ -58,8 +58,8 @@ public class MenuCamera : MonoBehaviour
 				this.RJGUI.enabled = true;
 				// Turns on the multiplayer init before destroying this camera, so its own Update
 				// never runs again.
-				MPInit MP3 = (MPInit) GameObject.Find("MultiplayerInit").GetComponent("MPInit");
-				MP3.enabled = true;
+				MPInit multiplayerInit = (MPInit) GameObject.Find("MultiplayerInit").GetComponent("MPInit");
+				multiplayerInit.enabled = true;
 				Object.Destroy(gameObject);
 			}
 	}
@@ -72,7 +72,7 @@ public class MenuCamera : MonoBehaviour
 		GUIscale.x = Screen.width/800.05f;
 		GUIscale.y = Screen.height/480.05f;
 		GUIscale.z = 1;
-		Matrix4x4 matrix4x = GUI.matrix;
+		Matrix4x4 oldMatrix = GUI.matrix;
 		// On screens smaller than 800x480 this offset is positive and shifts the scaled GUI; on
 		// larger screens it clamps to 0.
 		GUItransform.x = (800 - Screen.width)*GUIscale.x*0.5f;
@@ -134,7 +134,7 @@ public class MenuCamera : MonoBehaviour
 			}
 		}
 		// Restores the previous matrix so later GUI code is not scaled by this one.
-		GUI.matrix = matrix4x;
+		GUI.matrix = oldMatrix;
 	}
 
 	private CurveHolder CurveHolder;

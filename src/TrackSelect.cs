@@ -10,13 +10,13 @@ public class TrackSelect : UnityEngine.MonoBehaviour
     {
         GlobalVariables GlobalVariables = (GlobalVariables)UnityEngine.GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables");
         GlobalVariables.Track = this.transform.name;
-        UnityEngine.GameObject TrackSettings = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("TrackSettings"));
-        TrackSettings.transform.position = UnityEngine.Camera.main.transform.position;
-        TrackSettings.transform.rotation = UnityEngine.Camera.main.transform.rotation;
-        TrackSettings.transform.parent = UnityEngine.Camera.main.transform;
+        UnityEngine.GameObject trackSettings = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("TrackSettings"));
+        trackSettings.transform.position = UnityEngine.Camera.main.transform.position;
+        trackSettings.transform.rotation = UnityEngine.Camera.main.transform.rotation;
+        trackSettings.transform.parent = UnityEngine.Camera.main.transform;
         // Reset after parenting so the panel keeps unit scale under the camera.
-        TrackSettings.transform.localScale = new UnityEngine.Vector3(1, 1, 1);
-        TrackSettings.name = "TrackSettings";
+        trackSettings.transform.localScale = UnityEngine.Vector3.one;
+        trackSettings.name = "TrackSettings";
         UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("TrackMenu"));
     }
 
