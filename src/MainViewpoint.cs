@@ -12,12 +12,9 @@ public class MainViewpoint : MonoBehaviour
 		transform.position = transform.position + transform.right*Time.deltaTime*1;
 		// Height is set outright, not added, so y swings between -1 and 1 on a sine with period
 		// about 12.6 seconds.
-		float num = Mathf.Sin(Time.time*0.5f)*1;
 		Vector3 v = transform.position;
-		float num2;
-		v.y = (float) (num2 = num);
-		Vector3 vector;
-		transform.position = vector = v;
+		v.y = Mathf.Sin(Time.time*0.5f)*1;
+		transform.position = v;
 		transform.eulerAngles = new Vector3(transform.eulerAngles.x, transform.eulerAngles.y + 15, transform.eulerAngles.z);
 	}
 

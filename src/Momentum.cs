@@ -9,8 +9,8 @@ public class Momentum : MonoBehaviour
 		// Moves forward by the full distance to the bike, so each physics step lands it on the
 		// bike's position.
 		transform.LookAt(Bike);
-		float num = Vector3.Distance(transform.position, Bike.position);
-		transform.position = transform.position + transform.forward*num;
+		float distance = Vector3.Distance(transform.position, Bike.position);
+		transform.position = transform.position + transform.forward*distance;
 	}
 
 	public Transform Bike;

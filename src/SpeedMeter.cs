@@ -21,7 +21,7 @@ public class SpeedMeter : MonoBehaviour
 	{
 		// Speed times 100 is shown as whole km/h, so 0.734 reads 73.
 		Speed = (int) (FrontDetectorScript.Speed*100);
-		TM.text = (String.Empty + Speed + " Km/h");
+		TM.text = Speed + " Km/h";
 		// Copies the main camera's rotation so the text always faces the viewer.
 		transform.rotation = Camera.main.transform.rotation;
 	}

@@ -67,15 +67,11 @@ public class TutorialScript : MonoBehaviour
 		{
 			// Lap 1 lifts every power-up 1000 units to hide it, and lap 2 subtracts the same
 			// amount. Both offsets must stay equal or the power-ups come back at the wrong height.
-			GameObject[] looks = GameObject.FindGameObjectsWithTag("PUp");
-			int lockey = 0;
-			for (int lookey = looks.Length; lockey < lookey; lockey++)
+			foreach (GameObject powerUp in GameObject.FindGameObjectsWithTag("PUp"))
 			{
-				float cur = looks[lockey].transform.position.y + 1000;
-				Vector3 pos = looks[lockey].transform.position;
-				float val = cur;
-				pos.y = val;
-				looks[lockey].transform.position = pos;
+				Vector3 pos = powerUp.transform.position;
+				pos.y = powerUp.transform.position.y + 1000;
+				powerUp.transform.position = pos;
 			}
 		}
 		if (Stat.ActualLap == 2 && LastLap != Stat.ActualLap)
@@ -83,17 +79,11 @@ public class TutorialScript : MonoBehaviour
 			// Moves MessageNow from 5 to 6, which brings up the power-up dialog once they are
 			// lowered back.
 			MessageNow++;
-			GameObject[] looks2 = GameObject.FindGameObjectsWithTag("PUp");
-			Vector3 pos2;
-			int lockey2;
-			for (int lookey2 = 0; lookey2 < looks2.Length; lookey2++)
+			foreach (GameObject powerUp in GameObject.FindGameObjectsWithTag("PUp"))
 			{
-				lockey2 = lookey2;
-				float cur2 = looks2[lockey2].transform.position.y - 1000;
-				pos2 = looks2[lockey2].transform.position;
-				float val2 = cur2;
-				pos2.y = val2;
-				looks2[lockey2].transform.position = pos2;
+				Vector3 pos = powerUp.transform.position;
+				pos.y = powerUp.transform.position.y - 1000;
+				powerUp.transform.position = pos;
 			}
 		}
 		// Stored after both checks, so on the next frame the checks compare against the lap from
