@@ -18,7 +18,7 @@ public class ChangeLanguage : MonoBehaviour
 	
 	public ChangeLanguage()
 	{
-		this.TweakScale = new Vector3(0, 0, 0);
+		this.TweakScale = Vector3.zero;
 		// A ScaleFactor of 1 with a zero TweakScale leaves the scale unchanged.
 		this.ScaleFactor = 1;
 	}

@@ -1,7 +1,6 @@
 using System;
 using UnityEngine;
 using System.Collections;
-using System.Runtime.CompilerServices;
 using Boo.Lang.Runtime;
 using UnityScript.Lang;
 
@@ -23,7 +22,7 @@ public class Credits : MonoBehaviour
 			UnityRuntimeServices.Update(states, state);
 		}
 		UnityEngine.Object.Destroy(GameObject.Find("MainMenu"));
-		GameObject.Find("CreditsNames").transform.localScale = new Vector3(1, 1, 1);
+		GameObject.Find("CreditsNames").transform.localScale = Vector3.one;
 	}
 	
 	public virtual void Main()

@@ -77,19 +77,19 @@ public class Disconnect : MonoBehaviour
 				if (this.GamePadFocus == 1) {
 					// Shifts the focused button 10 pixels right as its highlight. The matrix is
 					// reset after each button.
-					GUI.matrix = Matrix4x4.TRS(new Vector3(10, 0, 0), Quaternion.identity, new Vector3(1, 1, 1));
+					GUI.matrix = Matrix4x4.TRS(new Vector3(10, 0, 0), Quaternion.identity, Vector3.one);
 				}
 				if (GUI.Button(new Rect(((Screen.width * 0.5f) - 85), ((Screen.height * 0.5f) - 65), 170, 60), "Resume")) {
 					Time.timeScale = 0.75f;
 					this.PauseMenu = false;
 				}
-				GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(1, 1, 1));
+				GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
 				if (this.GV.AcceptButton && this.GamePadFocus == 1) {
 					Time.timeScale = 0.75f;
 					this.PauseMenu = false;
 				}
 				if (this.GamePadFocus == 2) {
-					GUI.matrix = Matrix4x4.TRS(new Vector3(10, 0, 0), Quaternion.identity, new Vector3(1, 1, 1));
+					GUI.matrix = Matrix4x4.TRS(new Vector3(10, 0, 0), Quaternion.identity, Vector3.one);
 				}
 				if (GUI.Button(new Rect(((Screen.width * 0.5f) - 85), ((Screen.height * 0.5f) + 5), 170, 60), "Exit")) {
 					Time.timeScale = 0.75f;
@@ -112,7 +112,7 @@ public class Disconnect : MonoBehaviour
 					}
 					Application.LoadLevel("MainMenuLevel");
 				}
-				GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(1, 1, 1));
+				GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
 			}
 			// The Korean layout uses wider boxes for its labels but has the same logic.
 			if (this.GV.Lang == 2) {
@@ -127,19 +127,19 @@ public class Disconnect : MonoBehaviour
 					this.GamePadFocus = 1;
 				}
 				if (this.GamePadFocus == 1) {
-					GUI.matrix = Matrix4x4.TRS(new Vector3(10, 0, 0), Quaternion.identity, new Vector3(1, 1, 1));
+					GUI.matrix = Matrix4x4.TRS(new Vector3(10, 0, 0), Quaternion.identity, Vector3.one);
 				}
 				if (GUI.Button(new Rect(((Screen.width * 0.5f) - 105), ((Screen.height * 0.5f) - 65), 210, 60), "\uB2E4\uC2DC \uC2DC\uC791\uD558\uB2E4")) {
 					Time.timeScale = 0.75f;
 					this.PauseMenu = false;
 				}
-				GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(1, 1, 1));
+				GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
 				if (this.GV.AcceptButton && this.GamePadFocus == 1) {
 					Time.timeScale = 0.75f;
 					this.PauseMenu = false;
 				}
 				if (this.GamePadFocus == 2) {
-					GUI.matrix = Matrix4x4.TRS(new Vector3(10, 0, 0), Quaternion.identity, new Vector3(1, 1, 1));
+					GUI.matrix = Matrix4x4.TRS(new Vector3(10, 0, 0), Quaternion.identity, Vector3.one);
 				}
 				if (GUI.Button(new Rect(((Screen.width * 0.5f) - 105), ((Screen.height * 0.5f) + 5), 210, 60), "\uCD9C\uAD6C")) {
 					Time.timeScale = 0.75f;
@@ -160,7 +160,7 @@ public class Disconnect : MonoBehaviour
 					}
 					Application.LoadLevel("MainMenuLevel");
 				}
-				GUI.matrix = Matrix4x4.TRS(new Vector3(0, 0, 0), Quaternion.identity, new Vector3(1, 1, 1));
+				GUI.matrix = Matrix4x4.TRS(Vector3.zero, Quaternion.identity, Vector3.one);
 			}
 		}
 	}
