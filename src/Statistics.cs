@@ -50,19 +50,7 @@ public class Statistics : MonoBehaviour // Statistics
 		PlayerCount = 0;
 		GameObject[] players = GameObject.FindGameObjectsWithTag("Player");
 		GameObject[] aiOpponents = GameObject.FindGameObjectsWithTag("AI");
-		GameObject frontDetectorObject;
-		FrontDetector frontDetector;
-		GameObject playerObject;
-		PlayerNetworkInit playerInit;
-		NetworkView playerView;
-		GameObject aiObject;
-		AIOponents aiOponent;
-		GameObject raceResult;
-		string positionText;
-		string lapText;
-		int playerIndex = 0;
-		GameObject[] playerList = players;
-		for (int playerTotal = playerList.Length; playerIndex < playerTotal; playerIndex++) {
+		foreach (GameObject player in players) {
 			PlayerCount++;
 		}
 		// In multiplayer, AntiLag is switched on once the number of tagged players equals the
@@ -94,8 +82,7 @@ public class Statistics : MonoBehaviour // Statistics
 				// Defining player position
 				
 				if (FD != null) {
-					frontDetectorObject = FD;
-					frontDetector = ((FrontDetector)frontDetectorObject.GetComponent("FrontDetector"));
+					FrontDetector frontDetector = ((FrontDetector)FD.GetComponent("FrontDetector"));
 					Dist = frontDetector.CurrentPosition;
 					// TopSpeed only ever grows during the race and is never reset here.
 					if (!(frontDetector.Speed <= TopSpeed)) {
@@ -114,26 +101,18 @@ public class Statistics : MonoBehaviour // Statistics
 				// AI opponents only affect the position when more than one tagged player exists.
 				// With a single player, PlayerPOS stays 1.
 				if (PlayerCount > 1) {
-					int otherIndex = 0;
-					GameObject[] otherList = players;
-					int otherTotal;
-					for (otherTotal = otherList.Length; otherIndex < otherTotal; otherIndex++) {
-						playerObject = otherList[otherIndex];
-						playerInit = (PlayerNetworkInit)playerObject.GetComponent(typeof(PlayerNetworkInit));
-						playerView = (NetworkView)playerObject.GetComponent("NetworkView");
+					foreach (GameObject playerObject in players) {
+						PlayerNetworkInit playerInit = (PlayerNetworkInit)playerObject.GetComponent(typeof(PlayerNetworkInit));
+						NetworkView playerView = (NetworkView)playerObject.GetComponent("NetworkView");
 						// Only other players' bikes that have both components are counted, and
 						// only when strictly ahead of this one. Equal distance does not push this
 						// player back.
-						if ((bool)(playerView) && (bool)(playerInit) && !(playerView.isMine) && !(Dist >= playerInit.Dist)) {
+						if (playerView && playerInit && !(playerView.isMine) && !(Dist >= playerInit.Dist)) {
 							PlayerPOS++;
 						}
 					}
-					int aiIndex = 0;
-					GameObject[] aiList = aiOpponents;
-					int aiTotal;
-					for (aiTotal = aiList.Length; aiIndex < aiTotal; aiIndex++) {
-						aiObject = aiList[aiIndex];
-						aiOponent = ((AIOponents)aiObject.GetComponent("AIOponents"));
+					foreach (GameObject aiObject in aiOpponents) {
+						AIOponents aiOponent = ((AIOponents)aiObject.GetComponent("AIOponents"));
 						if (!(Dist >= aiOponent.AIPosition)) {
 							PlayerPOS++;
 						}
@@ -145,15 +124,14 @@ public class Statistics : MonoBehaviour // Statistics
 			else {
 				// The panel is looked up by name, so it must be renamed to "RaceResult" below.
 				// Otherwise a new copy would be created every frame.
-				if (!((bool)GameObject.Find("RaceResult"))) {
-					raceResult = null;
-					raceResult = UnityEngine.Object.Instantiate(Resources.Load("RaceResults")) as GameObject;
+				if (!GameObject.Find("RaceResult")) {
+					GameObject raceResult = UnityEngine.Object.Instantiate(Resources.Load("RaceResults")) as GameObject;
 					// Parenting to the main camera with identity local transform keeps the panel
 					// fixed in view.
 					raceResult.transform.parent = Camera.main.transform;
-					raceResult.transform.localPosition = new Vector3(0, 0, 0);
+					raceResult.transform.localPosition = Vector3.zero;
 					raceResult.transform.localRotation = Quaternion.identity;
-					raceResult.transform.localScale = new Vector3(1, 1, 1);
+					raceResult.transform.localScale = Vector3.one;
 					raceResult.name = "RaceResult";
 				}
 				
@@ -169,8 +147,8 @@ public class Statistics : MonoBehaviour // Statistics
 
 		// ------------------------------- Nos somente retorna a saida
 		if (PlayerCount > 0) {
-			positionText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("POS ", PlayerPOS), "/"), PlayerCount);
-			lapText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("LAP ", ActualLap), "/"), LapCount);
+			string positionText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("POS ", PlayerPOS), "/"), PlayerCount);
+			string lapText = RuntimeServices.op_Addition(RuntimeServices.op_Addition(RuntimeServices.op_Addition("LAP ", ActualLap), "/"), LapCount);
 		}
 		// This must stay the last step of Update. Next frame compares against it to detect a lap
 		// change, which resets the lap timer.
@@ -225,12 +203,10 @@ public class Statistics : MonoBehaviour // Statistics
 		}
 		
 		TextMesh CT = ((TextMesh)GameObject.Find("CreditsTotal").GetComponent(typeof(TextMesh)));
-		int CreditsCounter;
-		CreditsCounter = 0;
 		// Worked example: 3 power-ups, 2 collisions and 2nd place give 300 - 40 + (4 - 2) * 500 =
 		// 1260. Any place below third is clamped to 3 and still earns 500. The total can go
 		// negative: 0 power-ups, 30 collisions and 5th place give -600 + 500 = -100.
-		CreditsCounter = PB.PowerUps * 100 - PB.CollisionCount * 20 + (4 - Mathf.Clamp(PlayerPOS, 1, 3)) * 500;
+		int CreditsCounter = PB.PowerUps * 100 - PB.CollisionCount * 20 + (4 - Mathf.Clamp(PlayerPOS, 1, 3)) * 500;
 		// The 200 bonus needs zero collisions. The "Clean" result further down accepts up to one
 		// collision, so the two can disagree.
 		if (PB.CollisionCount == 0) {
