@@ -207,12 +207,12 @@ public class ConnectGui : MonoBehaviour
 					if(GlobalVariables.JoySelection == 35 && GlobalVariables.AcceptButton ==true && pressedBTN!=true){
 						Debug.Log("ok");
 						pressedBTN=true;
-						GameObject alphabet = Instantiate(Resources.Load("TrackMenu")) as GameObject;
-						alphabet.transform.position = Camera.main.transform.position;                      
-						alphabet.transform.rotation = Camera.main.transform.rotation;
-						alphabet.transform.parent = Camera.main.transform;
-						alphabet.transform.localScale = new Vector3(1, 1, 1);
-						alphabet.name = "TrackMenu";
+						GameObject trackMenu = Instantiate(Resources.Load("TrackMenu")) as GameObject;
+						trackMenu.transform.position = Camera.main.transform.position;                      
+						trackMenu.transform.rotation = Camera.main.transform.rotation;
+						trackMenu.transform.parent = Camera.main.transform;
+						trackMenu.transform.localScale = Vector3.one;
+						trackMenu.name = "TrackMenu";
 				
 						Destroy(GameObject.Find("MultiplayerMenu"));
 					}
@@ -234,12 +234,12 @@ public class ConnectGui : MonoBehaviour
 }
 					
 						if(GUI.Button(new Rect(Screen.width*0.5f-360 ,Screen.height*0.5f-10, 320, 75), status)){
-							GameObject alphabet = Instantiate(Resources.Load("TrackMenu")) as GameObject;
-							alphabet.transform.position = Camera.main.transform.position;                      
-							alphabet.transform.rotation = Camera.main.transform.rotation;
-							alphabet.transform.parent = Camera.main.transform;
-							alphabet.transform.localScale = new Vector3(1, 1, 1);
-							alphabet.name = "TrackMenu";
+							GameObject trackMenu = Instantiate(Resources.Load("TrackMenu")) as GameObject;
+							trackMenu.transform.position = Camera.main.transform.position;                      
+							trackMenu.transform.rotation = Camera.main.transform.rotation;
+							trackMenu.transform.parent = Camera.main.transform;
+							trackMenu.transform.localScale = Vector3.one;
+							trackMenu.name = "TrackMenu";
 							
 							Destroy(GameObject.Find("MultiplayerMenu"));
 						}	
@@ -684,12 +684,12 @@ public class ConnectGui : MonoBehaviour
 					if(GlobalVariables.JoySelection == 35 && GlobalVariables.AcceptButton ==true && pressedBTN!=true){
 							Debug.Log("ok");
 						pressedBTN=true;
-						GameObject alphabet = Instantiate(Resources.Load("TrackMenu")) as GameObject;
-						alphabet.transform.position = Camera.main.transform.position;                      
-						alphabet.transform.rotation = Camera.main.transform.rotation;
-						alphabet.transform.parent = Camera.main.transform;
-						alphabet.transform.localScale = new Vector3(1, 1, 1);
-						alphabet.name = "TrackMenu";
+						GameObject trackMenu = Instantiate(Resources.Load("TrackMenu")) as GameObject;
+						trackMenu.transform.position = Camera.main.transform.position;                      
+						trackMenu.transform.rotation = Camera.main.transform.rotation;
+						trackMenu.transform.parent = Camera.main.transform;
+						trackMenu.transform.localScale = Vector3.one;
+						trackMenu.name = "TrackMenu";
 				
 						Destroy(GameObject.Find("MultiplayerMenu"));
 					}
@@ -709,12 +709,12 @@ public class ConnectGui : MonoBehaviour
 						}
 					
 						if(GUI.Button(new Rect(Screen.width*0.5f-360 ,Screen.height*0.5f-10, 320, 75), status)){
-							GameObject alphabet = Instantiate(Resources.Load("TrackMenu")) as GameObject;
-							alphabet.transform.position = Camera.main.transform.position;                      
-							alphabet.transform.rotation = Camera.main.transform.rotation;
-							alphabet.transform.parent = Camera.main.transform;
-							alphabet.transform.localScale = new Vector3(1, 1, 1);
-							alphabet.name = "TrackMenu";
+							GameObject trackMenu = Instantiate(Resources.Load("TrackMenu")) as GameObject;
+							trackMenu.transform.position = Camera.main.transform.position;                      
+							trackMenu.transform.rotation = Camera.main.transform.rotation;
+							trackMenu.transform.parent = Camera.main.transform;
+							trackMenu.transform.localScale = Vector3.one;
+							trackMenu.name = "TrackMenu";
 							
 							Destroy(GameObject.Find("MultiplayerMenu"));
 						}	
