@@ -172,7 +172,7 @@ public class ConnectGui : MonoBehaviour
 					pressedBTN=true;
 				
 				}
-				GUI.matrix = Matrix4x4.TRS(GUItransform + new Vector3(0,0,0), Quaternion.identity, GUIscale);
+				GUI.matrix = Matrix4x4.TRS(GUItransform, Quaternion.identity, GUIscale);
 				
 					if(GlobalVariables.JoySelection == 32)
 						GUI.matrix = Matrix4x4.TRS(GUItransform + new Vector3(10,0,0), Quaternion.identity, GUIscale);
@@ -182,7 +182,7 @@ public class ConnectGui : MonoBehaviour
 					pressedBTN=true;
 				}
 				if(GUI.Button(new Rect(Screen.width*0.5f-160 ,Screen.height*0.5f+45, 320, 75), "ok"))mpWelcome = false;
-				GUI.matrix = Matrix4x4.TRS(GUItransform + new Vector3(0,0,0), Quaternion.identity, GUIscale);
+				GUI.matrix = Matrix4x4.TRS(GUItransform, Quaternion.identity, GUIscale);
 			}
 			else
 			{
@@ -648,7 +648,7 @@ public class ConnectGui : MonoBehaviour
 					pressedBTN=true;
 				
 				}
-				GUI.matrix = Matrix4x4.TRS(GUItransform + new Vector3(0,0,0), Quaternion.identity, GUIscale);
+				GUI.matrix = Matrix4x4.TRS(GUItransform, Quaternion.identity, GUIscale);
 				
 					if(GlobalVariables.JoySelection == 32)
 						GUI.matrix = Matrix4x4.TRS(GUItransform + new Vector3(10,0,0), Quaternion.identity, GUIscale);
@@ -658,7 +658,7 @@ public class ConnectGui : MonoBehaviour
 					pressedBTN=true;
 				}
 				if(GUI.Button(new Rect(Screen.width*0.5f-160 ,Screen.height*0.5f+45, 320, 75), "확인"))mpWelcome = false;
-				GUI.matrix = Matrix4x4.TRS(GUItransform + new Vector3(0,0,0), Quaternion.identity, GUIscale);
+				GUI.matrix = Matrix4x4.TRS(GUItransform, Quaternion.identity, GUIscale);
 				
 			}
 			else
