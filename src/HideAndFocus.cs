@@ -7,7 +7,6 @@ public class HideAndFocus : MonoBehaviour
     public MainCamera MainCamera;
     public ButtonScript ThisButton;
     public Vector3 InitPos;
-    private GameObject Arrows;
     
     /// <summary>
     /// Hides this menu item and points the main camera at it. The item's own button stays off until
