@@ -352,7 +352,7 @@ public class ConnectGui : MonoBehaviour
 					if(Advanced == true) GlobalVariables.remoteIP = GUI.TextField(new Rect(Screen.width*0.5f+80 ,Screen.height*0.5f-55, 260, 40), GlobalVariables.remoteIP, 25);
 					// parseInt converts the port typed into the field. Text that is not a number
 					// does not yield a valid port.
-					if(Advanced == true) GlobalVariables.remotePort = UnityScript.Lang.UnityBuiltins.parseInt(GUI.TextField(new Rect(Screen.width*0.5f+130 ,Screen.height*0.5f-100, 210, 40), GlobalVariables.remotePort.ToString(), 25));
+					if(Advanced == true) GlobalVariables.remotePort = UnityBuiltins.parseInt(GUI.TextField(new Rect(Screen.width*0.5f+130 ,Screen.height*0.5f-100, 210, 40), GlobalVariables.remotePort.ToString(), 25));
 
 					GlobalVariables.PlayerName = GUI.TextField(new Rect(Screen.width*0.5f-155 ,Screen.height*0.5f-220, 300, 45), GlobalVariables.PlayerName, 25);
 					
