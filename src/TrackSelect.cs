@@ -1,6 +1,7 @@
 using System;
+using UnityEngine;
 [System.Serializable]
-public class TrackSelect : UnityEngine.MonoBehaviour
+public class TrackSelect : MonoBehaviour
 {
     /// <summary>
     /// Records this object's name as the chosen track, then swaps the track menu for a settings
@@ -8,16 +9,16 @@ public class TrackSelect : UnityEngine.MonoBehaviour
     /// </summary>
     public virtual void Start()
     {
-        GlobalVariables GlobalVariables = (GlobalVariables)UnityEngine.GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables");
+        GlobalVariables GlobalVariables = (GlobalVariables)GameObject.Find("GlobalGameVariables").GetComponent("GlobalVariables");
         GlobalVariables.Track = this.transform.name;
-        UnityEngine.GameObject trackSettings = (UnityEngine.GameObject)UnityEngine.Object.Instantiate(UnityEngine.Resources.Load("TrackSettings"));
-        trackSettings.transform.position = UnityEngine.Camera.main.transform.position;
-        trackSettings.transform.rotation = UnityEngine.Camera.main.transform.rotation;
-        trackSettings.transform.parent = UnityEngine.Camera.main.transform;
+        GameObject trackSettings = (GameObject)Instantiate(Resources.Load("TrackSettings"));
+        trackSettings.transform.position = Camera.main.transform.position;
+        trackSettings.transform.rotation = Camera.main.transform.rotation;
+        trackSettings.transform.parent = Camera.main.transform;
         // Reset after parenting so the panel keeps unit scale under the camera.
-        trackSettings.transform.localScale = UnityEngine.Vector3.one;
+        trackSettings.transform.localScale = Vector3.one;
         trackSettings.name = "TrackSettings";
-        UnityEngine.Object.Destroy(UnityEngine.GameObject.Find("TrackMenu"));
+        Destroy(GameObject.Find("TrackMenu"));
     }
 
     public virtual void Main()
