@@ -1,7 +1,5 @@
 using System;
 using System.Collections;
-using System.Collections.Generic;
-using Boo.Lang.Runtime;
 [System.Serializable]
 public class Cooling1 : UnityEngine.MonoBehaviour
 {

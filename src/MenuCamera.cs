@@ -1,8 +1,6 @@
 using System;
-using Boo.Lang.Runtime;
 using UnityEngine;
 using Object = UnityEngine.Object;
-using Debug = UnityEngine.Debug;
 
 [Serializable]
 public class MenuCamera : MonoBehaviour

@@ -1,8 +1,6 @@
 using System;
-using Boo.Lang;
 using Boo.Lang.Runtime;
 using UnityEngine;
-using UnityScript.Lang;
 
 [Serializable]
 public class StatLoader : MonoBehaviour

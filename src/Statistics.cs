@@ -1,5 +1,4 @@
 using System;
-using System.Collections.Generic;
 using System.Collections;
 using Boo.Lang.Runtime;
 using UnityEngine;
